@@ -1,0 +1,299 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.Extensions.Configuration;
+using rPlanControl.dal.Entities;
+using rPlanControl.dal.ManagersDAO;
+using rPlanControl.dal.Models;
+
+namespace rPlanControl.bll
+{
+    /// <summary>
+    /// Combines CalendarDAO and CalendarHolidayDAO so holidays can be resolved through a calendar
+    /// and its parent chain.
+    /// </summary>
+    public class CalendarService : BaseService
+    {
+        private readonly CalendarDAO calendarDAO;
+        private readonly CalendarHolidayDAO calendarHolidayDAO;
+
+        public CalendarService(IConfiguration configuration) : base(configuration)
+        {
+            calendarDAO = new CalendarDAO(_configuration);
+            calendarHolidayDAO = new CalendarHolidayDAO(_configuration);
+        }
+
+        public List<dal.Entities.Calendar> GetAllCalendars()
+        {
+            try
+            {
+                var calendarList = calendarDAO.GetAll();
+                return calendarList;
+            }
+            catch (Exception ex)
+            {
+                // Bare "throw" keeps the original stack trace, unlike the "throw ex" used in other
+                // services.
+                throw;
+            }
+        }
+        public List<CalendarHoliday> GetAllHolidays()
+        {
+            try
+            {
+                var calendarList = calendarHolidayDAO.GetAll();
+                return calendarList;
+            }
+            catch (Exception ex)
+            {
+                throw;
+            }
+        }
+
+
+        /// <summary>
+        /// Defaults to calendar 1 when no id is given; the DAO returns the calendar together with
+        /// its parents.
+        /// </summary>
+        public List<dal.Entities.Calendar> GetRelatedCalendars(int id = 1)
+        {
+            try
+            {
+                var calendarList = calendarDAO.GetCalenderWithParent(id);
+                return calendarList;
+            }
+            catch (Exception ex)
+            {
+                throw;
+            }
+        }
+
+
+        public List<CalendarHoliday> GetCalendarHolidays(int id = 1)
+        {
+            try
+            {
+                var holidays = calendarHolidayDAO.GetCalenderHolidays(id);
+                return holidays;
+            }
+            catch (Exception ex)
+            {
+                throw;
+            }
+        }
+        public List<CalendarHoliday> GetCalendarHolidays(DateTime startDate, DateTime endDate, int id = 1)
+        {
+            try
+            {
+
+                var holidays = calendarHolidayDAO.GetCalenderHolidays(startDate, endDate, id);
+                return holidays;
+            }
+            catch (Exception ex)
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Builds working days from start to end inclusive, comparing only dates, then removes
+        /// holidays of the calendar and its parents.
+        /// </summary>
+        public List<DateTime> GetWorkingDays(DateTime start, DateTime end, int calendarId, bool skipWeekend = true)
+        {
+            try
+            {
+                var tmpDates = new List<DateTime>();
+                // tmp keeps start's time of day, so the returned dates carry that time too; an end
+                // before start gives an empty list.
+                for (DateTime tmp = start; tmp.Date <= end.Date; tmp = tmp.AddDays(1))
+                {
+                   // With skipWeekend off, Saturdays and Sundays stay in and only holidays are
+                   // removed.
+                   if (skipWeekend && (tmp.DayOfWeek == DayOfWeek.Saturday || tmp.DayOfWeek == DayOfWeek.Sunday))
+                        continue; // Skip weekends
+
+                    tmpDates.Add(tmp);
+                }
+
+                // All holidays of the related calendars are loaded, not just those inside the
+                // range, and are scanned once per candidate day.
+                var holidays = GetRelatedCalendarHolidays(calendarId);
+
+                var list = new List<DateTime>();
+                // Get all dates in range except holidays
+                foreach (var workday in tmpDates)
+                {
+                    // Exact DateTime equality: a start with a time part never matches a midnight
+                    // holiday date, so that day stays in.
+                    var isHoliday = holidays.Any(d => d.Date == workday);
+                    if (!isHoliday)
+                        list.Add(workday);
+                }
+
+                return list;
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// Each returned holiday gets the calendar it came from, so callers can tell inherited
+        /// holidays from the calendar's own.
+        /// </summary>
+        public List<CalendarHoliday> GetRelatedCalendarHolidays(int id = 1)
+        {
+
+            var holidayList = new List<CalendarHoliday>();
+            // Runs outside the try, so a failure here propagates directly.
+            var calendars = calendarDAO.GetCalenderWithParent(id);
+            try
+            {
+                foreach (var cal in calendars)
+                {
+                    foreach (var holiday in calendarHolidayDAO.GetCalenderHolidays(cal.CalendarId))
+                    {
+                        (holiday as CalendarHoliday).Calendar = cal; ;
+                        holidayList.Add(holiday as CalendarHoliday);
+                    }
+                }
+
+                return holidayList;
+            }
+            catch (Exception ex)
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Same as the overload above, but each calendar's holidays are limited to
+        /// startDate..endDate by the DAO.
+        /// </summary>
+        public List<CalendarHoliday> GetRelatedCalendarHolidays(DateTime startDate, DateTime endDate, int id = 1)
+        {
+
+            var holidayList = new List<CalendarHoliday>();
+            var calendars = calendarDAO.GetCalenderWithParent(id);
+            try
+            {
+                foreach (var cal in calendars)
+                {
+                    foreach (var holiday in calendarHolidayDAO.GetCalenderHolidays(startDate, endDate, cal.CalendarId))
+                    {
+                        (holiday as CalendarHoliday).Calendar = cal;
+                        holidayList.Add(holiday as CalendarHoliday);
+                    }
+                }
+
+                return holidayList;
+            }
+            catch (Exception ex)
+            {
+                throw;
+            }
+        }
+
+
+
+        
+        public dal.Entities.Calendar GetCalendarById(int id)
+        {
+            try
+            {
+                var calendar = calendarDAO.GetCalendar(id);
+                return calendar;
+            }
+            catch (Exception ex)
+            {
+                throw;
+            }
+        }
+
+        public CalendarHoliday GetHolidayById(int id)
+        {
+            try
+            {
+                var holiday = calendarHolidayDAO.GetHoliday(id);
+                return holiday;
+            }
+            catch (Exception ex)
+            {
+                throw;
+            }
+        }
+
+
+
+        /// <summary>
+        /// Returns 1 once the DAO call finishes without throwing; any failure is rethrown, so 0 is
+        /// never returned.
+        /// </summary>
+        public int SaveCalendar(dal.Entities.Calendar Calendar)
+        {
+            int response = 0;
+            try
+            {
+                calendarDAO.saveCalender(Calendar);
+                response = 1;
+            }
+            catch (Exception ex)
+            {
+                throw;
+            }
+            return response;
+        }
+
+        public int EditCalendar(dal.Entities.Calendar Calendar)
+        {
+            int response = calendarDAO.editCalender(Calendar);
+            return response;
+        }
+
+        public int DeleteCalendar(dal.Entities.Calendar Calendar)
+        {
+            int response = calendarDAO.deleteCalender(Calendar);
+            return response;
+        }
+        /// <summary>
+        /// Acts as a toggle: if the calendar already has a holiday on that date it is deleted,
+        /// otherwise the new one is saved.
+        /// </summary>
+        public int SaveHoliday(CalendarHoliday Holiday)
+        {
+            CalendarHoliday holiday = calendarHolidayDAO.GetHoliday(Holiday.CalendarId, Holiday.Date);
+
+            // Check use
+            if(holiday != null)
+            {
+                // The stored record is deleted, not the incoming one, so its id is what the DAO
+                // sees.
+                return calendarHolidayDAO.deleteHoliday(holiday);
+            }
+
+            return calendarHolidayDAO.saveHoliday(Holiday);
+        }
+
+        public int EditHoliday(CalendarHoliday Holiday)
+        {
+            int response = calendarHolidayDAO.editHoliday(Holiday);
+            return response;
+        }
+
+        public int DeleteHoliday(CalendarHoliday Holiday)
+        {
+            int response = calendarHolidayDAO.deleteHoliday(Holiday);
+            return response;
+        }
+        public int DeleteAllHolidayByCalendar(int calendarId)
+        {
+            int response = calendarHolidayDAO.deleteAllHolidaysByCalendar(calendarId);
+            return response;
+        }
+    }
+
+
+
+}
