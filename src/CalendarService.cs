@@ -124,9 +124,7 @@ namespace rPlanControl.bll
                 // Get all dates in range except holidays
                 foreach (var workday in tmpDates)
                 {
-                    // Exact DateTime equality: a start with a time part never matches a midnight
-                    // holiday date, so that day stays in.
-                    var isHoliday = holidays.Any(d => d.Date == workday);
+                    var isHoliday = holidays.Any(d => d.Date.Date == workday.Date);
                     if (!isHoliday)
                         list.Add(workday);
                 }

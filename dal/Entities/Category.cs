@@ -1,0 +1,8 @@
+namespace rPlanControl.dal.Entities
+{
+    public class Category
+    {
+        public int CategoryId { get; set; }
+        public string Name { get; set; }
+    }
+}

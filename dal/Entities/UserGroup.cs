@@ -1,0 +1,8 @@
+namespace rPlanControl.dal.Entities
+{
+    public class UserGroup
+    {
+        public int UserGroupId { get; set; }
+        public string Name { get; set; }
+    }
+}

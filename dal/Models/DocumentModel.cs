@@ -1,0 +1,6 @@
+namespace rPlanControl.dal.Models
+{
+    public class DocumentModel
+    {
+    }
+}

@@ -1,0 +1,47 @@
+using Microsoft.Extensions.Configuration;
+using rPlanControl.dal;
+using Xunit;
+
+namespace rPlanControl.tests
+{
+    /// <summary>
+    /// Drops and creates the database of appsettings.json (or ConnectionStrings__DefaultConnection)
+    /// once per run; every test class is in its one collection, so the tests run one at a time.
+    /// </summary>
+    public class DatabaseFixture
+    {
+        public IConfiguration Configuration { get; } = new ConfigurationBuilder()
+            .SetBasePath(AppContext.BaseDirectory)
+            .AddJsonFile("appsettings.json")
+            .AddEnvironmentVariables()
+            .Build();
+
+        public DatabaseFixture()
+        {
+            using var context = new rPlanControlContext(Configuration);
+            context.Database.EnsureDeleted();
+            context.Database.EnsureCreated();
+        }
+    }
+
+    [CollectionDefinition("db")]
+    public class DatabaseCollection : ICollectionFixture<DatabaseFixture>
+    {
+    }
+
+    [Collection("db")]
+    public abstract class DatabaseTest
+    {
+        protected readonly IConfiguration _configuration;
+
+        protected DatabaseTest(DatabaseFixture fixture)
+        {
+            _configuration = fixture.Configuration;
+        }
+
+        protected rPlanControlContext Context()
+        {
+            return new rPlanControlContext(_configuration);
+        }
+    }
+}
