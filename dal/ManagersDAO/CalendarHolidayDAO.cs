@@ -29,7 +29,7 @@ namespace rPlanControl.dal.ManagersDAO
         {
             using var context = new rPlanControlContext(_configuration);
             return context.CalendarHolidays
-                .Where(h => h.CalendarId == id && h.Date >= startDate.Date && h.Date < endDate.Date.AddDays(1))
+                .Where(h => h.CalendarId == id && h.Date.Date >= startDate.Date && h.Date.Date <= endDate.Date)
                 .OrderBy(h => h.Date).ToList();
         }
 
@@ -45,7 +45,7 @@ namespace rPlanControl.dal.ManagersDAO
         {
             using var context = new rPlanControlContext(_configuration);
             return context.CalendarHolidays
-                .FirstOrDefault(h => h.CalendarId == calendarId && h.Date >= date.Date && h.Date < date.Date.AddDays(1));
+                .FirstOrDefault(h => h.CalendarId == calendarId && h.Date.Date == date.Date);
         }
 
         public int saveHoliday(CalendarHoliday holiday)
