@@ -1,8 +1,14 @@
+using System.Linq.Expressions;
 using Microsoft.Extensions.Configuration;
 using rPlanControl.dal.Entities;
 
 namespace rPlanControl.dal.ManagersDAO
 {
+    /// <summary>
+    /// Case-insensitive searches; deleted workers and contractors are not found. strict 1 matches
+    /// the whole value of a field, 0 a part of it.
+    /// v names the one field to search in (such as "Nif"); an empty v searches every field.
+    /// </summary>
     public class IntelligenceSearchDAO : BaseDAO
     {
         public IntelligenceSearchDAO(IConfiguration configuration) : base(configuration)
@@ -11,22 +17,48 @@ namespace rPlanControl.dal.ManagersDAO
 
         public List<Work> SearchWorkByName(string text)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.Works.Where(Matches<Work>(text, null, 0, nameof(Work.Name))).ToList();
         }
 
         public List<Work> SearchWorkByCode(string text)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.Works.Where(Matches<Work>(text, null, 0, nameof(Work.Code))).ToList();
         }
 
         public List<Worker> SearchAllWorker(string text, string v, int strict)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.Workers.Where(w => !w.IsDeleted)
+                .Where(Matches<Worker>(text, v, strict, nameof(Worker.Name), nameof(Worker.Surname), nameof(Worker.Dninumber), nameof(Worker.Email)))
+                .ToList();
         }
 
         public List<SubContractor> SearchAllSubContractor(string text, string v, int strict)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.SubContractors.Where(s => !s.IsDeleted)
+                .Where(Matches<SubContractor>(text, v, strict, nameof(SubContractor.Name), nameof(SubContractor.Nif), nameof(SubContractor.Email)))
+                .ToList();
+        }
+
+        /// <summary>
+        /// row => field1.ToLower() == text || field2.ToLower() == text ..., with Contains for a
+        /// part, over the fields that v leaves.
+        /// </summary>
+        private static Expression<Func<T, bool>> Matches<T>(string text, string v, int strict, params string[] fields)
+        {
+            var row = Expression.Parameter(typeof(T));
+            var value = Expression.Constant(text.ToLower());
+            Expression any = Expression.Constant(false);
+            foreach (var field in fields.Where(f => string.IsNullOrEmpty(v) || f.Equals(v, StringComparison.OrdinalIgnoreCase)))
+            {
+                var column = Expression.Call(Expression.Property(row, field), nameof(string.ToLower), null);
+                Expression match = strict == 1 ? Expression.Equal(column, value) : Expression.Call(column, nameof(string.Contains), null, value);
+                any = Expression.OrElse(any, match);
+            }
+            return Expression.Lambda<Func<T, bool>>(any, row);
         }
     }
 }

@@ -11,22 +11,27 @@ namespace rPlanControl.dal.ManagersDAO
 
         public List<Machine> GetAll()
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.Machines.OrderBy(m => m.Name).ToList();
         }
 
         public void MachineEdit(Machine machine)
         {
-            throw new NotImplementedException();
+            Save(machine, machine.MachineId);
         }
 
         public void MachineDelete(int id)
         {
-            throw new NotImplementedException();
+            Delete<Machine>(id);
         }
 
+        /// <summary>
+        /// True while a plan names that machine.
+        /// </summary>
         public bool CheckMachineUse(int id)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.Plans.Any(p => p.MachineId == id);
         }
     }
 }

@@ -1,0 +1,66 @@
+using rPlanControl.bll;
+using rPlanControl.dal.Entities;
+using Xunit;
+
+namespace rPlanControl.tests
+{
+    public class MachineNoteSearchTests : DatabaseTest
+    {
+        public MachineNoteSearchTests(DatabaseFixture fixture) : base(fixture)
+        {
+        }
+
+        [Fact]
+        public void MachinesAreSavedCheckedForUseWhileAPlanNamesThemAndDeleted()
+        {
+            var service = new MachineService(_configuration);
+            var crane = new Machine { Name = "Grua" };
+            service.MachineEdit(crane);
+            Assert.False(service.CheckMachineUse(crane.MachineId));
+            using (var context = Context())
+            {
+                context.Plans.Add(new Plan { MachineId = crane.MachineId });
+                context.SaveChanges();
+            }
+            Assert.True(service.CheckMachineUse(crane.MachineId));
+            service.MachineDelete(crane.MachineId);
+            Assert.DoesNotContain(service.GetAll(), m => m.MachineId == crane.MachineId);
+        }
+
+        [Fact]
+        public void NotesAreFoundByKeyTypeAndDayOrTheLatestWithoutADay()
+        {
+            var service = new NoteService(_configuration);
+            var monday = new Note { Key = 41, Type = 2, Date = new DateTime(2026, 3, 2), Text = "formigonat" };
+            service.SaveNote(monday);
+            monday.Text = "formigonat planta 1";
+            service.SaveNote(monday);
+            service.SaveNote(new Note { Key = 41, Type = 2, Date = new DateTime(2026, 3, 1), Text = "replanteig" });
+
+            Assert.Equal("formigonat planta 1", service.GetNoteByKeyType(41, 2, new DateTime(2026, 3, 2, 9, 0, 0)).Text);
+            Assert.Equal("replanteig", service.GetNoteByKeyType(41, 2).Text);
+            Assert.Null(service.GetNoteByKeyTypeDate(41, 3, new DateTime(2026, 3, 2)));
+        }
+
+        [Fact]
+        public void SearchFindsByPartOrWholeValueInOneOrEveryFieldAndSkipsDeletedRows()
+        {
+            using (var context = Context())
+            {
+                context.Works.Add(new Work { Name = "Escola Montilivi", Code = "OB-2026-17" });
+                context.Workers.AddRange(new Worker { Name = "Jordi", Surname = "Puigdemont Serra", Dninumber = "40111222A" },
+                    new Worker { Name = "Jordina", Surname = "Serrano", Dninumber = "40111333B", IsDeleted = true });
+                context.SubContractors.Add(new SubContractor { Name = "Excavacions Serra", Nif = "B17000001" });
+                context.SaveChanges();
+            }
+            var service = new IntelligenceSearchService(_configuration);
+
+            Assert.Single(service.SearchWorkByName("montilivi"));
+            Assert.Single(service.SearchWorkByCode("ob-2026"));
+            Assert.Equal("40111222A", Assert.Single(service.SearchAllWorker("serra", "")).Dninumber);
+            Assert.Empty(service.SearchAllWorker("serra", "Name"));
+            Assert.Empty(service.SearchAllWorker("jord", "", 1));
+            Assert.Single(service.SearchAllSubContractor("b17000001", "Nif", 1));
+        }
+    }
+}
