@@ -1,5 +1,7 @@
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using rPlanControl.dal.Entities;
+using rPlanControl.dal.enums;
 
 namespace rPlanControl.dal.ManagersDAO
 {
@@ -9,19 +11,27 @@ namespace rPlanControl.dal.ManagersDAO
         {
         }
 
+        /// <summary>
+        /// pending true: the works still pending; false: the others; null: all. onlyHavePlan true
+        /// leaves out the works that have no plan.
+        /// </summary>
         public List<Work> GetAllWorks(bool? pending, bool onlyHavePlan)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.Works
+                .Where(w => pending == null || (w.Status == WorkStatus.Pending) == pending)
+                .Where(w => !onlyHavePlan || context.Plans.Any(p => p.WorkId == w.WorkId))
+                .OrderBy(w => w.Name).ToList();
         }
 
         public Work GetWorkById(int id)
         {
-            throw new NotImplementedException();
+            return Find<Work>(id);
         }
 
         public bool SaveWork(Work work)
         {
-            throw new NotImplementedException();
+            return Save(work, work.WorkId);
         }
 
         public bool SaveWorkPlan(Plan plan)
@@ -36,17 +46,21 @@ namespace rPlanControl.dal.ManagersDAO
 
         public bool DeleteWork(int id)
         {
-            throw new NotImplementedException();
+            return Delete<Work>(id) > 0;
         }
 
+        /// <summary>
+        /// True when the work has workers.
+        /// </summary>
         public bool WorkWorkerExist(int id)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.WorkWorkers.Any(ww => ww.WorkId == id);
         }
 
         public bool SaveWorkContractor(WorkContractor wc)
         {
-            throw new NotImplementedException();
+            return Save(wc, wc.WorkContractorId);
         }
 
         public List<Plan> GetAllPlans(bool onlyHavePlan)
@@ -99,9 +113,13 @@ namespace rPlanControl.dal.ManagersDAO
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// Drops the works that were created and left without a name.
+        /// </summary>
         public void DeleteEmptyWork()
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            context.Works.Where(w => w.Name == null || w.Name == "").ExecuteDelete();
         }
 
         public int DeleteDayWorkContractors(DayWorkContractor dwc)
@@ -154,34 +172,71 @@ namespace rPlanControl.dal.ManagersDAO
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// The works of the contractor; with isUserContractor, contractorId is a user's id and the
+        /// contractor is that user's.
+        /// </summary>
         public List<Work> ListWorkByContractor(int contractorId, bool isUserContractor)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            var id = ContractorId(context, contractorId, isUserContractor);
+            return context.Works.Where(w => context.WorkContractors.Any(wc => wc.WorkId == w.WorkId && wc.SubContractorId == id))
+                .OrderBy(w => w.Name).ToList();
         }
 
+        /// <summary>
+        /// The contractor's link on that work, or null; contractorId as in ListWorkByContractor.
+        /// </summary>
         public WorkContractor GetWorkByContractor(int contractorId, int workId, bool isUserContractor)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            var id = ContractorId(context, contractorId, isUserContractor);
+            return context.WorkContractors.FirstOrDefault(wc => wc.WorkId == workId && wc.SubContractorId == id);
         }
 
+        /// <summary>
+        /// The names of the work's active contractors, comma-separated.
+        /// </summary>
         public string GetContractorsForWork(int workId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            var names = from wc in context.WorkContractors
+                        join s in context.SubContractors on wc.SubContractorId equals s.SubContractorId
+                        where wc.WorkId == workId && wc.IsActive
+                        orderby s.Name
+                        select s.Name;
+            return string.Join(", ", names);
         }
 
+        /// <summary>
+        /// Puts the work into execution from exp, or from today when exp is null.
+        /// </summary>
         public bool WorkToExecution(int workId, DateTime? exp)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            var date = exp ?? DateTime.Today;
+            return context.Works.Where(w => w.WorkId == workId)
+                .ExecuteUpdate(s => s.SetProperty(w => w.Status, WorkStatus.Execution).SetProperty(w => w.ExecutionDate, date)) > 0;
         }
 
+        /// <summary>
+        /// Sets the work's status to the WorkStatus of that code.
+        /// </summary>
         public bool WorkToStatus(int workId, int status)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.Works.Where(w => w.WorkId == workId)
+                .ExecuteUpdate(s => s.SetProperty(w => w.Status, (WorkStatus)status)) > 0;
         }
 
+        /// <summary>
+        /// eliminate true deletes the contractor's link on the work; false makes it inactive.
+        /// </summary>
         public bool DeleteWorkContractor(int workId, int contractorId, bool eliminate)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            var links = context.WorkContractors.Where(wc => wc.WorkId == workId && wc.SubContractorId == contractorId);
+            return (eliminate ? links.ExecuteDelete() : links.ExecuteUpdate(s => s.SetProperty(wc => wc.IsActive, false))) > 0;
         }
 
         public bool DeleteDayPlan(int workId, DateTime planDate)
@@ -194,14 +249,23 @@ namespace rPlanControl.dal.ManagersDAO
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// True when the contractor's link on that work is at the top of the work's hierarchy.
+        /// </summary>
         public bool IsInitialWokAssignment(int workId, int contractorId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.WorkContractors.Any(wc => wc.WorkId == workId && wc.SubContractorId == contractorId && wc.ParentId == null);
         }
 
         public Plan GetPlanById(int planId)
         {
             throw new NotImplementedException();
+        }
+
+        private static int? ContractorId(rPlanControlContext context, int contractorId, bool isUserContractor)
+        {
+            return isUserContractor ? context.Users.Where(u => u.UserId == contractorId).Select(u => u.SubContractorId).FirstOrDefault() : contractorId;
         }
     }
 }
