@@ -1,3 +1,4 @@
+using System.Globalization;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using rPlanControl.dal.Entities;
@@ -36,12 +37,23 @@ namespace rPlanControl.dal.ManagersDAO
 
         public bool SaveWorkPlan(Plan plan)
         {
-            throw new NotImplementedException();
+            return Save(plan, plan.PlanId);
         }
 
+        /// <summary>
+        /// Plans plan.WorkId on that date, and stores the text as the note of key WorkId and type
+        /// typeid of that date.
+        /// </summary>
         public bool SaveWorkPlanDay(Plan plan, string note, int typeid, DateTime date)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            if (!context.DayPlans.Any(p => p.WorkId == plan.WorkId && p.PlanDate.Date == date.Date))
+                context.DayPlans.Add(new DayPlan { WorkId = plan.WorkId, PlanDate = date.Date });
+            var dayNote = context.Notes.FirstOrDefault(n => n.Key == plan.WorkId && n.Type == typeid && n.Date.Value.Date == date.Date);
+            if (dayNote == null)
+                context.Notes.Add(dayNote = new Note { Key = plan.WorkId, Type = typeid, Date = date.Date });
+            dayNote.Text = note;
+            return context.SaveChanges() > 0;
         }
 
         public bool DeleteWork(int id)
@@ -63,54 +75,92 @@ namespace rPlanControl.dal.ManagersDAO
             return Save(wc, wc.WorkContractorId);
         }
 
+        /// <summary>
+        /// onlyHavePlan true leaves out the plans that have no day planned.
+        /// </summary>
         public List<Plan> GetAllPlans(bool onlyHavePlan)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.Plans
+                .Where(p => !onlyHavePlan || context.DayPlans.Any(d => d.WorkId == p.WorkId && d.PlanDate >= p.StartDate && d.PlanDate <= p.EndDate))
+                .OrderBy(p => p.StartDate).ToList();
         }
 
+        /// <summary>
+        /// onlyHavePlan true leaves out the days that no plan of their work covers.
+        /// </summary>
         public List<DayPlan> GetAllDayPlans(bool onlyHavePlan)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.DayPlans
+                .Where(d => !onlyHavePlan || context.Plans.Any(p => p.WorkId == d.WorkId && d.PlanDate >= p.StartDate && d.PlanDate <= p.EndDate))
+                .OrderBy(d => d.PlanDate).ToList();
         }
 
+        /// <summary>
+        /// True when the work already has days planned from start to end.
+        /// </summary>
         public bool CheckDatePlan(int workId, DateTime start, DateTime end)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.DayPlans.Any(d => d.WorkId == workId && d.PlanDate.Date >= start.Date && d.PlanDate.Date <= end.Date);
         }
 
         public bool PlanDelete(int id)
         {
-            throw new NotImplementedException();
+            return Delete<Plan>(id) > 0;
         }
 
+        /// <summary>
+        /// The plans that cover that day.
+        /// </summary>
         public List<Plan> GetAllDayPlans(DateTime date)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.Plans.Where(p => p.StartDate.Date <= date.Date && p.EndDate.Date >= date.Date).ToList();
         }
 
         public List<DayWorkContractor> GetAllDayPlansContractors()
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.DayWorkContractors.OrderBy(c => c.WorkDay).ToList();
         }
 
+        /// <summary>
+        /// Returns the row's id.
+        /// </summary>
         public int SaveDayWorkWorker(DayWorkWorker dww)
         {
-            throw new NotImplementedException();
+            Save(dww, dww.DayWorkWorkerId);
+            return dww.DayWorkWorkerId;
         }
 
+        /// <summary>
+        /// Adds the worker to the work on that day unless it is there already; returns the row's
+        /// id.
+        /// </summary>
         public int AddDayWorkWorker(DayWorkWorker dww)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            var id = context.DayWorkWorkers
+                .Where(d => d.WorkerId == dww.WorkerId && d.WorkId == dww.WorkId && d.WorkDay.Date == dww.WorkDay.Date)
+                .Select(d => d.DayWorkWorkerId).FirstOrDefault();
+            return id != 0 ? id : SaveDayWorkWorker(dww);
         }
 
+        /// <summary>
+        /// The ids of the contractors assigned to the work on that day.
+        /// </summary>
         public List<int> GetContractorsForWorkDay(int workId, DateTime workDay)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.DayWorkContractors.Where(c => c.WorkId == workId && c.WorkDay.Date == workDay.Date)
+                .Select(c => c.SubContractorId).ToList();
         }
 
         public bool SaveDayWorkContractor(DayWorkContractor dwc)
         {
-            throw new NotImplementedException();
+            return Save(dwc, dwc.DayWorkContractorId);
         }
 
         /// <summary>
@@ -122,54 +172,125 @@ namespace rPlanControl.dal.ManagersDAO
             context.Works.Where(w => w.Name == null || w.Name == "").ExecuteDelete();
         }
 
+        /// <summary>
+        /// Removes the contractor's row and its workers' rows on that day and work; returns the
+        /// rows deleted.
+        /// </summary>
         public int DeleteDayWorkContractors(DayWorkContractor dwc)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.DayWorkWorkers
+                    .Where(d => d.WorkId == dwc.WorkId && d.WorkDay.Date == dwc.WorkDay.Date
+                        && context.Workers.Any(w => w.WorkerId == d.WorkerId && w.SubContractorId == dwc.SubContractorId))
+                    .ExecuteDelete()
+                + context.DayWorkContractors
+                    .Where(c => c.WorkId == dwc.WorkId && c.SubContractorId == dwc.SubContractorId && c.WorkDay.Date == dwc.WorkDay.Date)
+                    .ExecuteDelete();
         }
 
+        /// <summary>
+        /// The works with a day planned in the week, Monday to Sunday, of d.
+        /// </summary>
         public List<Work> GetAllWeekPlans(DateTime d)
         {
-            throw new NotImplementedException();
+            return GetAllWeekPlans(d, 0);
         }
 
+        /// <summary>
+        /// The works with a day planned in the week of d on which contractor a, when above 0, is
+        /// planned that week.
+        /// </summary>
         public List<Work> GetAllWeekPlans(DateTime d, int a)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            var monday = d.Date.AddDays(-(((int)d.DayOfWeek + 6) % 7));
+            var nextMonday = monday.AddDays(7);
+            return context.Works
+                .Where(w => context.DayPlans.Any(p => p.WorkId == w.WorkId && p.PlanDate >= monday && p.PlanDate < nextMonday))
+                .Where(w => a <= 0 || context.DayWorkContractors.Any(c => c.WorkId == w.WorkId && c.SubContractorId == a && c.WorkDay >= monday && c.WorkDay < nextMonday))
+                .OrderBy(w => w.Name).ToList();
         }
 
         public int DeleteDayWorkContractor(DayWorkContractor dwc)
         {
-            throw new NotImplementedException();
+            return Delete<DayWorkContractor>(dwc.DayWorkContractorId);
         }
 
+        /// <summary>
+        /// True when the range may be planned: start is not after end and no plan of the work
+        /// overlaps it.
+        /// </summary>
         public bool CheckValidity(DateTime start, DateTime end, int workId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return start.Date <= end.Date
+                && !context.Plans.Any(p => p.WorkId == workId && p.StartDate.Date <= end.Date && p.EndDate.Date >= start.Date);
         }
 
         public bool IsDayPlannedForWork(DateTime d, int workId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.DayPlans.Any(p => p.WorkId == workId && p.PlanDate.Date == d.Date);
         }
 
+        /// <summary>
+        /// Saves the day plan; addContractors also assigns every active contractor of the work to
+        /// that day, those already assigned aside.
+        /// </summary>
         public bool SaveDayPlan(DayPlan dayPlan, bool addContractors)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            if (dayPlan.DayPlanId == 0)
+                context.Add(dayPlan);
+            else
+                context.Update(dayPlan);
+            if (addContractors)
+            {
+                var contractorIds = context.WorkContractors
+                    .Where(wc => wc.WorkId == dayPlan.WorkId && wc.IsActive && !context.DayWorkContractors.Any(c =>
+                        c.WorkId == dayPlan.WorkId && c.SubContractorId == wc.SubContractorId && c.WorkDay.Date == dayPlan.PlanDate.Date))
+                    .Select(wc => wc.SubContractorId).ToList();
+                foreach (var contractorId in contractorIds)
+                    context.Add(new DayWorkContractor { WorkId = dayPlan.WorkId, SubContractorId = contractorId, WorkDay = dayPlan.PlanDate });
+            }
+            return context.SaveChanges() > 0;
         }
 
         public List<SubContractor> GetAssignedContractorsForWorkDay(int workId, DateTime workDay)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.SubContractors.Where(s => context.DayWorkContractors
+                .Any(c => c.SubContractorId == s.SubContractorId && c.WorkId == workId && c.WorkDay.Date == workDay.Date)).ToList();
         }
 
+        /// <summary>
+        /// Sets Planned on the DayWorkWorker row of that id.
+        /// </summary>
         public bool SaveDayPlanWorkWorker(int dwpid, bool planned)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.DayWorkWorkers.Where(d => d.DayWorkWorkerId == dwpid)
+                .ExecuteUpdate(s => s.SetProperty(d => d.Planned, planned)) > 0;
         }
 
+        /// <summary>
+        /// dwpid 0 creates the row of the work-worker on plandate (yyyy-MM-dd), of the worker given
+        /// or else of the work-worker's; any other dwpid sets Planned on that row.
+        /// </summary>
         public bool SaveDayPlanWorkWorkerFix(int dwpid, bool planned, int workid, int workworkerid, string plandate, int worker)
         {
-            throw new NotImplementedException();
+            if (dwpid != 0)
+                return SaveDayPlanWorkWorker(dwpid, planned);
+            using var context = new rPlanControlContext(_configuration);
+            context.DayWorkWorkers.Add(new DayWorkWorker
+            {
+                WorkId = workid,
+                WorkWorkerId = workworkerid,
+                WorkerId = worker != 0 ? worker : context.WorkWorkers.Where(w => w.WorkWorkerId == workworkerid).Select(w => w.WorkerId).First(),
+                WorkDay = DateTime.ParseExact(plandate, "yyyy-MM-dd", CultureInfo.InvariantCulture),
+                Planned = planned
+            });
+            return context.SaveChanges() > 0;
         }
 
         /// <summary>
@@ -239,14 +360,25 @@ namespace rPlanControl.dal.ManagersDAO
             return (eliminate ? links.ExecuteDelete() : links.ExecuteUpdate(s => s.SetProperty(wc => wc.IsActive, false))) > 0;
         }
 
+        /// <summary>
+        /// Removes the work's day plan on that date with that day's contractor and worker rows of
+        /// the work.
+        /// </summary>
         public bool DeleteDayPlan(int workId, DateTime planDate)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            context.DayWorkWorkers.Where(d => d.WorkId == workId && d.WorkDay.Date == planDate.Date).ExecuteDelete();
+            context.DayWorkContractors.Where(c => c.WorkId == workId && c.WorkDay.Date == planDate.Date).ExecuteDelete();
+            return context.DayPlans.Where(p => p.WorkId == workId && p.PlanDate.Date == planDate.Date).ExecuteDelete() > 0;
         }
 
+        /// <summary>
+        /// True when a plan of the work covers that day.
+        /// </summary>
         public bool HasPlan(Work w, DateTime d)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.Plans.Any(p => p.WorkId == w.WorkId && p.StartDate.Date <= d.Date && p.EndDate.Date >= d.Date);
         }
 
         /// <summary>
@@ -260,7 +392,7 @@ namespace rPlanControl.dal.ManagersDAO
 
         public Plan GetPlanById(int planId)
         {
-            throw new NotImplementedException();
+            return Find<Plan>(planId);
         }
 
         private static int? ContractorId(rPlanControlContext context, int contractorId, bool isUserContractor)
