@@ -1,3 +1,4 @@
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
 using rPlanControl.dal.Entities;
@@ -280,7 +281,8 @@ namespace rPlanControl.dal.ManagersDAO
 
         public void RemoveWorkerDocuments(int workerId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            context.WorkerDocuments.Where(d => d.WorkerId == workerId).ExecuteDelete();
         }
     }
 }
