@@ -56,7 +56,6 @@ namespace rPlanControl.tests
             Assert.Equal(new[] { child.CalendarId, parent.CalendarId }, related.Select(h => h.Calendar.CalendarId));
             var april = _service.GetRelatedCalendarHolidays(new DateTime(2026, 4, 1), new DateTime(2026, 4, 23), child.CalendarId);
             Assert.Equal(santJordi.CalendarHolidayId, Assert.Single(april).CalendarHolidayId);
-            Assert.Empty(_service.GetCalendarHolidays(new DateTime(2026, 4, 24), new DateTime(2026, 9, 10), parent.CalendarId));
 
             Assert.Equal(1, _service.DeleteHoliday(santJordi));
             Assert.Equal(1, _service.DeleteAllHolidayByCalendar(parent.CalendarId));

@@ -21,11 +21,7 @@ namespace rPlanControl.tests
             Assert.Equal("Oficial paleta", service.GetAll().Single(c => c.CategoryId == category.CategoryId).Name);
             Assert.False(service.CheckCategoryUse(category.CategoryId));
 
-            using (var context = Context())
-            {
-                context.WorkWorkers.Add(new WorkWorker { CategoryId = category.CategoryId });
-                context.SaveChanges();
-            }
+            Add(new WorkWorker { CategoryId = category.CategoryId });
             Assert.True(service.CheckCategoryUse(category.CategoryId));
             service.CategoryDelete(category.CategoryId);
             Assert.DoesNotContain(service.GetAll(), c => c.CategoryId == category.CategoryId);

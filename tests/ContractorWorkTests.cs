@@ -38,11 +38,7 @@ namespace rPlanControl.tests
         public void ContractorsAreSavedFoundAndDeletedWithTheirAddresses()
         {
             var contractor = Contractor("Fusteria", Contractor("Empresa").SubContractorId);
-            using (var context = Context())
-            {
-                context.Users.Add(new User { UserName = "fuster", Email = "cap@fusteria.cat", SubContractorId = contractor.SubContractorId });
-                context.SaveChanges();
-            }
+            Add(new User { UserName = "fuster", Email = "cap@fusteria.cat", SubContractorId = contractor.SubContractorId });
 
             Assert.Equal(contractor.SubContractorId, _contractors.GetSubContractorByEmail("Fusteria@example.com").SubContractorId);
             Assert.Equal(new[] { "Fusteria@example.com", "cap@fusteria.cat" }, _contractors.GetContractorEmailList(contractor.SubContractorId));
@@ -57,11 +53,7 @@ namespace rPlanControl.tests
         {
             var (main, sub, work) = ContractorsOnAWork();
             _works.DeleteWorkContractor(work.WorkId, sub.SubContractorId, false);
-            using (var context = Context())
-            {
-                context.WorkWorkers.Add(new WorkWorker { WorkId = work.WorkId, SubContractorId = main.SubContractorId });
-                context.SaveChanges();
-            }
+            Add(new WorkWorker { WorkId = work.WorkId, SubContractorId = main.SubContractorId });
 
             var company = _contractors.GetContractorHierarchy().Single(t => t.Subs.Any(s => s.Id == main.SubContractorId));
             Assert.Equal(sub.SubContractorId, company.Subs.Single().Subs.Single().Id);
@@ -101,11 +93,7 @@ namespace rPlanControl.tests
         {
             var (main, sub, work) = ContractorsOnAWork();
             var user = new User { UserName = "lampista", SubContractorId = sub.SubContractorId };
-            using (var context = Context())
-            {
-                context.Users.Add(user);
-                context.SaveChanges();
-            }
+            Add(user);
 
             Assert.Equal(work.WorkId, _works.ListWorkByContractor(user.UserId, true).Single().WorkId);
             Assert.Equal(main.SubContractorId, _works.GetWorkByContractor(user.UserId, work.WorkId, true).ParentId);

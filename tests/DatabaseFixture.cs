@@ -43,5 +43,15 @@ namespace rPlanControl.tests
         {
             return new rPlanControlContext(_configuration);
         }
+
+        /// <summary>
+        /// Stores rows that no service of the job under test writes.
+        /// </summary>
+        protected void Add(params object[] entities)
+        {
+            using var context = Context();
+            context.AddRange(entities);
+            context.SaveChanges();
+        }
     }
 }

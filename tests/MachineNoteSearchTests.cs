@@ -17,11 +17,7 @@ namespace rPlanControl.tests
             var crane = new Machine { Name = "Grua" };
             service.MachineEdit(crane);
             Assert.False(service.CheckMachineUse(crane.MachineId));
-            using (var context = Context())
-            {
-                context.Plans.Add(new Plan { MachineId = crane.MachineId });
-                context.SaveChanges();
-            }
+            Add(new Plan { MachineId = crane.MachineId });
             Assert.True(service.CheckMachineUse(crane.MachineId));
             service.MachineDelete(crane.MachineId);
             Assert.DoesNotContain(service.GetAll(), m => m.MachineId == crane.MachineId);
@@ -45,14 +41,10 @@ namespace rPlanControl.tests
         [Fact]
         public void SearchFindsByPartOrWholeValueInOneOrEveryFieldAndSkipsDeletedRows()
         {
-            using (var context = Context())
-            {
-                context.Works.Add(new Work { Name = "Escola Montilivi", Code = "OB-2026-17" });
-                context.Workers.AddRange(new Worker { Name = "Jordi", Surname = "Puigdemont Serra", Dninumber = "40111222A" },
-                    new Worker { Name = "Jordina", Surname = "Serrano", Dninumber = "40111333B", IsDeleted = true });
-                context.SubContractors.Add(new SubContractor { Name = "Excavacions Serra", Nif = "B17000001" });
-                context.SaveChanges();
-            }
+            Add(new Work { Name = "Escola Montilivi", Code = "OB-2026-17" },
+                new Worker { Name = "Jordi", Surname = "Puigdemont Serra", Dninumber = "40111222A" },
+                new Worker { Name = "Jordina", Surname = "Serrano", Dninumber = "40111333B", IsDeleted = true },
+                new SubContractor { Name = "Excavacions Serra", Nif = "B17000001" });
             var service = new IntelligenceSearchService(_configuration);
 
             Assert.Single(service.SearchWorkByName("montilivi"));

@@ -59,11 +59,7 @@ namespace rPlanControl.tests
         public void WorkersAreAddedOnceADayPlannedAndRemovedWithTheirContractor()
         {
             var worker = new Worker { Name = "Pau", SubContractorId = 99 };
-            using (var context = Context())
-            {
-                context.Workers.Add(worker);
-                context.SaveChanges();
-            }
+            Add(worker);
             var day = new DayWorkWorker { WorkId = _work.WorkId, WorkerId = worker.WorkerId, WorkDay = _monday };
             var id = _works.AddDayWorkWorker(day);
             Assert.Equal(id, _works.AddDayWorkWorker(new DayWorkWorker { WorkId = _work.WorkId, WorkerId = worker.WorkerId, WorkDay = _monday }));

@@ -56,11 +56,7 @@ namespace rPlanControl.tests
         public void DeletingAWorkerRemovesItsDocuments()
         {
             var worker = Worker("40444555E");
-            using (var context = Context())
-            {
-                context.WorkerDocuments.Add(new WorkerDocument { WorkerId = worker.WorkerId, FileName = "epi.pdf" });
-                context.SaveChanges();
-            }
+            Add(new WorkerDocument { WorkerId = worker.WorkerId, FileName = "epi.pdf" });
             _workers.WorkerDelete(worker.WorkerId);
 
             Assert.Empty(_workers.GetWorkersBySubContractorId(_contractor.SubContractorId, false));
