@@ -21,37 +21,51 @@ namespace rPlanControl.dal.ManagersDAO
 
         public DocumentType DocumentTypeGeybyId(int id)
         {
-            throw new NotImplementedException();
+            return Find<DocumentType>(id);
         }
 
+        /// <summary>
+        /// onlyActive 1 lists the active types only.
+        /// </summary>
         public List<DocumentType> GetAllDocType(int onlyActive)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.DocumentTypes.Where(t => onlyActive != 1 || t.IsActive).OrderBy(t => t.Name).ToList();
         }
 
         public void DocumentTypeSave(DocumentType documentType)
         {
-            throw new NotImplementedException();
+            Save(documentType, documentType.DocumentTypeId);
         }
 
         public List<SubContractorDocument> CheckContractorDocument(int documentTypeId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.SubContractorDocuments.Where(d => d.DocumentTypeId == documentTypeId).ToList();
         }
 
+        /// <summary>
+        /// Deletes the contractor documents of that type that have no file; returns how many.
+        /// </summary>
         public int UnsubcribeContractorDocument(int documentTypeId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.SubContractorDocuments.Where(d => d.DocumentTypeId == documentTypeId && (d.FileName == null || d.FileName == ""))
+                .ExecuteDelete();
         }
 
+        /// <summary>
+        /// How many worker documents are of that type.
+        /// </summary>
         public int CheckWorkerDocument(int documentTypeId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.WorkerDocuments.Count(d => d.DocumentTypeId == documentTypeId);
         }
 
         public bool DeleteDocumentType(int documentTypeId)
         {
-            throw new NotImplementedException();
+            return Delete<DocumentType>(documentTypeId) > 0;
         }
 
         public List<ContracatorDocumentModel> GetContractorWorkerDocumentTypeList(int workId)
@@ -144,14 +158,28 @@ namespace rPlanControl.dal.ManagersDAO
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// Stores the settings of an existing type: whom it is for, General, Specific, AuthPay and
+        /// ValidityMonths.
+        /// </summary>
         public bool SaveDocumentMaintanaceConfig(DocumentType dt)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.DocumentTypes.Where(t => t.DocumentTypeId == dt.DocumentTypeId).ExecuteUpdate(s => s
+                .SetProperty(t => t.IsContractor, dt.IsContractor)
+                .SetProperty(t => t.WorkerType, dt.WorkerType)
+                .SetProperty(t => t.General, dt.General)
+                .SetProperty(t => t.Specific, dt.Specific)
+                .SetProperty(t => t.AuthPay, dt.AuthPay)
+                .SetProperty(t => t.ValidityMonths, dt.ValidityMonths)) > 0;
         }
 
+        /// <summary>
+        /// Inserts a new type with its settings.
+        /// </summary>
         public bool SaveDocumentMaintanaceConfigNew(DocumentType dt)
         {
-            throw new NotImplementedException();
+            return Save(dt, 0);
         }
 
         public List<DocumentModel> GetAllContractorDocumentList(int workId, int workerId, int subContractorId, int parentId, int freelancer)
@@ -164,9 +192,13 @@ namespace rPlanControl.dal.ManagersDAO
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// The active types that contractors hand in.
+        /// </summary>
         public List<DocumentType> GetContractorDocumentTypeList()
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.DocumentTypes.Where(t => t.IsActive && t.IsContractor).OrderBy(t => t.Name).ToList();
         }
 
         public bool MarkContractorDocument(int subContractorId, int workId, int docTypeId, int state, string expDate, int subContractorDocumentId, int general, int specific, int authPay, int userId)
@@ -229,19 +261,32 @@ namespace rPlanControl.dal.ManagersDAO
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// The names of the active General types that every contractor hands in.
+        /// </summary>
         public List<string> GetDocumentListByContractor(int contractorId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.DocumentTypes.Where(t => t.IsActive && t.IsContractor && t.General).OrderBy(t => t.Name).Select(t => t.Name).ToList();
         }
 
+        /// <summary>
+        /// The names of the active General types for workers of that type or of any.
+        /// </summary>
         public List<string> GetDocumentListByWorkerType(WorkerType workerType)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.DocumentTypes
+                .Where(t => t.IsActive && !t.IsContractor && t.General && (t.WorkerType == null || t.WorkerType == (int)workerType))
+                .OrderBy(t => t.Name).Select(t => t.Name).ToList();
         }
 
+        /// <summary>
+        /// The names of every active contractor type.
+        /// </summary>
         public List<string> GetSubContractorDocumentList()
         {
-            throw new NotImplementedException();
+            return GetContractorDocumentTypeList().Select(t => t.Name).ToList();
         }
 
         public List<EventBasedDocument> EventBasedDocumentsFromDocumentsFromView(int contractorId)
@@ -261,12 +306,13 @@ namespace rPlanControl.dal.ManagersDAO
 
         public bool SaveAttachments(int documentTypeId, string attachments)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.DocumentTypes.Where(t => t.DocumentTypeId == documentTypeId).ExecuteUpdate(s => s.SetProperty(t => t.Attachments, attachments)) > 0;
         }
 
         public bool UpdateAttachments(int documentTypeId, string attachments)
         {
-            throw new NotImplementedException();
+            return SaveAttachments(documentTypeId, attachments);
         }
 
         public bool UpdateWorkerDocumentDetails(WorkerDocument workerDocument)
