@@ -27,11 +27,19 @@ namespace rPlanControl.dal.ManagersDAO
         protected bool Save(object entity, int key)
         {
             using var context = new rPlanControlContext(_configuration);
+            Stage(context, entity, key);
+            return context.SaveChanges() > 0;
+        }
+
+        /// <summary>
+        /// Marks the entity to be inserted when its key is 0, else updated.
+        /// </summary>
+        protected static void Stage(rPlanControlContext context, object entity, int key)
+        {
             if (key == 0)
                 context.Add(entity);
             else
                 context.Update(entity);
-            return context.SaveChanges() > 0;
         }
 
         /// <summary>

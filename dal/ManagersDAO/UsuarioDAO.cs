@@ -131,10 +131,7 @@ namespace rPlanControl.dal.ManagersDAO
             var stored = context.Users.Where(u => u.UserId == usuario.UserId).Select(u => u.Password).FirstOrDefault();
             if (usuario.Password != null && usuario.Password != stored)
                 usuario.Password = _hasher.HashPassword(usuario, usuario.Password);
-            if (usuario.UserId == 0)
-                context.Add(usuario);
-            else
-                context.Update(usuario);
+            Stage(context, usuario, usuario.UserId);
             return context.SaveChanges() > 0;
         }
 

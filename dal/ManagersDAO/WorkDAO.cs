@@ -240,10 +240,7 @@ namespace rPlanControl.dal.ManagersDAO
         public bool SaveDayPlan(DayPlan dayPlan, bool addContractors)
         {
             using var context = new rPlanControlContext(_configuration);
-            if (dayPlan.DayPlanId == 0)
-                context.Add(dayPlan);
-            else
-                context.Update(dayPlan);
+            Stage(context, dayPlan, dayPlan.DayPlanId);
             if (addContractors)
             {
                 var contractorIds = context.WorkContractors
