@@ -1,3 +1,4 @@
+using System.Globalization;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
@@ -68,44 +69,75 @@ namespace rPlanControl.dal.ManagersDAO
             return Delete<DocumentType>(documentTypeId) > 0;
         }
 
+        /// <summary>
+        /// The document types required on the work.
+        /// </summary>
         public List<ContracatorDocumentModel> GetContractorWorkerDocumentTypeList(int workId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.DocumentTypes
+                .Where(t => context.SubContractorDocuments.Any(d => d.WorkId == workId && d.DocumentTypeId == t.DocumentTypeId))
+                .OrderBy(t => t.Name)
+                .Select(t => new ContracatorDocumentModel { DocumentTypeId = t.DocumentTypeId, Name = t.Name, IsContractor = t.IsContractor })
+                .ToList();
         }
 
+        /// <summary>
+        /// Requires the document's type of each listed work-contractor, then saves the listed
+        /// documents.
+        /// </summary>
         public void SaveContractorDocumentConfig(SubContractorDocument subContractorDocument, List<WorkContractor> workContractorList, List<SubContractorDocument> subContractorDocumentList)
         {
-            throw new NotImplementedException();
+            foreach (var wc in workContractorList)
+                Save(new SubContractorDocument
+                {
+                    SubContractorId = wc.SubContractorId,
+                    WorkId = wc.WorkId,
+                    DocumentTypeId = subContractorDocument.DocumentTypeId,
+                    State = subContractorDocument.State
+                }, 0);
+            foreach (var document in subContractorDocumentList)
+                Save(document, document.SubContractorDocumentId);
         }
 
         public SubContractorDocument GetSubContractorDocumentbyId(int subContractorDocumentId)
         {
-            throw new NotImplementedException();
+            return Find<SubContractorDocument>(subContractorDocumentId);
         }
 
         public List<SubContractorDocument> GetSubContractorDocumentListbyWorkContractId(int workId, int documentTypeId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.SubContractorDocuments.Where(d => d.WorkId == workId && d.DocumentTypeId == documentTypeId).ToList();
         }
 
         public SubContractorDocument GetSubContractorDocbyId(int subContractorDocumentId)
         {
-            throw new NotImplementedException();
+            return GetSubContractorDocumentbyId(subContractorDocumentId);
         }
 
         public List<SubContractorDocument> SubCotrDocInSubContractList(int workId, int subcontractorId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.SubContractorDocuments.Where(d => d.WorkId == workId && d.SubContractorId == subcontractorId).ToList();
         }
 
         public List<WorkContractor> WorkContractorList(int workId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.WorkContractors.Where(wc => wc.WorkId == workId).ToList();
         }
 
+        /// <summary>
+        /// Inserts or updates the document, changed by userId, and logs the authorisation to pay.
+        /// </summary>
         public void SaveSubContractorDocument(SubContractorDocument cd, int general, int specific, int authPay, int userId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            cd.LastChangeBy = userId;
+            Stage(context, cd, cd.SubContractorDocumentId);
+            Log(context, cd.SubContractorId, null, cd.WorkId, userId, authPay, general, specific);
+            context.SaveChanges();
         }
 
         public bool EditWorkerDocument(int workerDocumentId, string expDate, int authPay)
@@ -113,9 +145,15 @@ namespace rPlanControl.dal.ManagersDAO
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// Deletes the document and logs the authorisation to pay of contractor cId on work wId.
+        /// </summary>
         public bool RemoveSubContractDocument(int subContractDocumentId, int cId, int wId, int userId, int general, int specific, int authPay)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            Log(context, cId, null, WorkOrNone(wId), userId, authPay, general, specific);
+            context.SaveChanges();
+            return context.SubContractorDocuments.Where(d => d.SubContractorDocumentId == subContractDocumentId).ExecuteDelete() > 0;
         }
 
         public List<ContracatorDocumentModel> GetInWorkerDocumentList(int workId, int workerId, int subContractorId)
@@ -148,9 +186,14 @@ namespace rPlanControl.dal.ManagersDAO
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// Deletes that document and the listed ones.
+        /// </summary>
         public bool DeleteSubContractorDocument(int subContractorDocumentId, List<SubContractorDocument> subContractorDocumentList)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            var ids = subContractorDocumentList.Select(d => d.SubContractorDocumentId).Append(subContractorDocumentId).ToList();
+            return context.SubContractorDocuments.Where(d => ids.Contains(d.SubContractorDocumentId)).ExecuteDelete() > 0;
         }
 
         public List<Worker> GetWorkersBySubContractorId(int id)
@@ -182,9 +225,18 @@ namespace rPlanControl.dal.ManagersDAO
             return Save(dt, 0);
         }
 
+        /// <summary>
+        /// Each document required of the contractors, with their copy: generic ones when workId is
+        /// 0, else those of that work. subContractorId and parentId, when above 0, keep that
+        /// contractor or those under that parent; freelancer 1 keeps the freelancers.
+        /// </summary>
         public List<DocumentModel> GetAllContractorDocumentList(int workId, int workerId, int subContractorId, int parentId, int freelancer)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            var contractors = context.SubContractors.Where(s => !s.IsDeleted && (subContractorId <= 0 || s.SubContractorId == subContractorId)
+                && (parentId <= 0 || s.ParentId == parentId) && (freelancer != 1 || s.IsFreelancer)).OrderBy(s => s.Name).ToList();
+            return contractors.SelectMany(s => Requirement.OfContractor(context, s.SubContractorId, WorkOrNone(workId))
+                .Select(r => Owned(r, s.SubContractorId, null, s.Name))).ToList();
         }
 
         public List<DocumentModel> GetAllWorkerDocumentList(int workId, int workerId, int subContractorId, int? workerType)
@@ -201,14 +253,36 @@ namespace rPlanControl.dal.ManagersDAO
             return context.DocumentTypes.Where(t => t.IsActive && t.IsContractor).OrderBy(t => t.Name).ToList();
         }
 
+        /// <summary>
+        /// Marks the type handed in for the contractor on the work (workId 0: generic) with state
+        /// and the expiry date (dd/MM/yyyy), in document subContractorDocumentId or a new one, and
+        /// logs the authorisation to pay.
+        /// </summary>
         public bool MarkContractorDocument(int subContractorId, int workId, int docTypeId, int state, string expDate, int subContractorDocumentId, int general, int specific, int authPay, int userId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            var document = context.SubContractorDocuments.Find(subContractorDocumentId) ?? context.Add(new SubContractorDocument
+            {
+                SubContractorId = subContractorId,
+                WorkId = WorkOrNone(workId),
+                DocumentTypeId = docTypeId
+            }).Entity;
+            document.State = state;
+            document.ExpirationDate = ExpiryDate(expDate);
+            document.LastChangeBy = userId;
+            Log(context, subContractorId, null, document.WorkId, userId, authPay, general, specific);
+            return context.SaveChanges() > 0;
         }
 
+        /// <summary>
+        /// The contractors that have documents on the work, or on any work when workId is null.
+        /// </summary>
         public List<SubContractor> SubcontractorContractorDocList(int? workId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.SubContractors.Where(s => !s.IsDeleted && context.SubContractorDocuments
+                .Any(d => d.SubContractorId == s.SubContractorId && d.WorkId != null && (workId == null || d.WorkId == workId)))
+                .OrderBy(s => s.Name).ToList();
         }
 
         public List<Worker> ContractorWorkerDocList(int subContractorId, int? workId)
@@ -238,7 +312,9 @@ namespace rPlanControl.dal.ManagersDAO
 
         public void SaveAuthPayLog(int? cId, int? workerId, int? workId, int lastChangeBy, int status, int general, int specific)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            Log(context, cId, workerId, workId, lastChangeBy, status, general, specific);
+            context.SaveChanges();
         }
 
         public List<WorkerDocument> GetExpirationDocumentListbyWorker(int workId, int workerId)
@@ -253,7 +329,7 @@ namespace rPlanControl.dal.ManagersDAO
 
         public SubContractor GetSubContractorbyId(int id)
         {
-            throw new NotImplementedException();
+            return Find<SubContractor>(id);
         }
 
         public bool ExpireDocumentDelete(int documentId, int docType)
@@ -322,13 +398,56 @@ namespace rPlanControl.dal.ManagersDAO
 
         public bool UpdateContractorDocumentDetails(SubContractorDocument contractorDocument)
         {
-            throw new NotImplementedException();
+            return Save(contractorDocument, contractorDocument.SubContractorDocumentId);
         }
 
         public void RemoveWorkerDocuments(int workerId)
         {
             using var context = new rPlanControlContext(_configuration);
             context.WorkerDocuments.Where(d => d.WorkerId == workerId).ExecuteDelete();
+        }
+
+        /// <summary>
+        /// The work of a copy: none, for a generic one, when workId is 0.
+        /// </summary>
+        private static int? WorkOrNone(int workId)
+        {
+            return workId > 0 ? workId : null;
+        }
+
+        /// <summary>
+        /// A dd/MM/yyyy date; null when empty.
+        /// </summary>
+        private static DateTime? ExpiryDate(string expDate)
+        {
+            return string.IsNullOrEmpty(expDate) ? null : DateTime.ParseExact(expDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Adds the AuthPayLog row of a change by userId: Status is authPay.
+        /// </summary>
+        private static void Log(rPlanControlContext context, int? cId, int? workerId, int? workId, int userId, int authPay, int general, int specific)
+        {
+            context.AuthPayLogs.Add(new AuthPayLog
+            {
+                SubContractorId = cId,
+                WorkerId = workerId,
+                WorkId = workId,
+                LastChangeBy = userId,
+                Status = authPay,
+                General = general,
+                Specific = specific,
+                Date = DateTime.Now
+            });
+        }
+
+        private static DocumentModel Owned(Requirement requirement, int subContractorId, int? workerId, string ownerName)
+        {
+            var model = requirement.ToModel<DocumentModel>();
+            model.SubContractorId = subContractorId;
+            model.WorkerId = workerId;
+            model.OwnerName = ownerName;
+            return model;
         }
     }
 }
