@@ -336,12 +336,11 @@ namespace rPlanControl.bll
                         // Expiry shown as dd/MM/y, so 2024-03-05 gives "05/03/24"; with no date
                         // the Catalan text "No enviat" is shown. Example: "1) Insurance
                         // (05/03/24)".
-                        string lineValue = string.Format("{0}) {1} ({2})", contractorIndex, item.DocumentName, item.ExpirationDate != null ? item.ExpirationDate.Value.ToString("dd/MM/y") : "No enviat");
-                        // Duplicate lines are skipped, but the index below still goes up, so
-                        // numbering can jump.
-                        if (!(contractorDocs.Exists(delegate (string doc) { return doc.Equals(lineValue); })))
+                        string lineValue = string.Format("{0} ({1})", item.DocumentName, item.ExpirationDate != null ? item.ExpirationDate.Value.ToString("dd/MM/y") : "No enviat");
+                        // A line already listed, whatever its number, is skipped and not counted.
+                        if (!(contractorDocs.Exists(delegate (string doc) { return doc.EndsWith(") " + lineValue); })))
                         {
-                            contractorDocs.Add(lineValue);
+                            contractorDocs.Add(contractorIndex++ + ") " + lineValue);
                         }
                     }
                     else
@@ -352,15 +351,12 @@ namespace rPlanControl.bll
                             contractorDocs.Add("Treballadors:");
                         }
                         // Worker lines also name the worker, e.g. "2) Anna: Training (No enviat)".
-                        string lineValue = string.Format("{0}) {1}: {2} ({3})", contractorIndex, item.WorkerName, item.DocumentName, item.ExpirationDate != null ? item.ExpirationDate.Value.ToString("dd/MM/y") : "No enviat");
-                        if (!(contractorDocs.Exists(delegate (string doc) { return doc.Equals(lineValue); })))
+                        string lineValue = string.Format("{0}: {1} ({2})", item.WorkerName, item.DocumentName, item.ExpirationDate != null ? item.ExpirationDate.Value.ToString("dd/MM/y") : "No enviat");
+                        if (!(contractorDocs.Exists(delegate (string doc) { return doc.EndsWith(") " + lineValue); })))
                         {
-                            contractorDocs.Add(lineValue);
+                            contractorDocs.Add(contractorIndex++ + ") " + lineValue);
                         }
                     }
-                    // Counts every generic item, shown or skipped; it stays 1 only if there were
-                    // no generic items.
-                    contractorIndex++;
                 }
                 else
                 {

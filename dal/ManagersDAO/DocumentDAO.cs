@@ -3,6 +3,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
 using rPlanControl.dal.Entities;
+using rPlanControl.dal.enums;
 using rPlanControl.dal.Models;
 
 namespace rPlanControl.dal.ManagersDAO
@@ -140,9 +141,15 @@ namespace rPlanControl.dal.ManagersDAO
             context.SaveChanges();
         }
 
+        /// <summary>
+        /// Sets the expiry date (dd/MM/yyyy) and AuthPay of the worker document.
+        /// </summary>
         public bool EditWorkerDocument(int workerDocumentId, string expDate, int authPay)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            var expiry = ExpiryDate(expDate);
+            return context.WorkerDocuments.Where(d => d.WorkerDocumentId == workerDocumentId)
+                .ExecuteUpdate(s => s.SetProperty(d => d.ExpirationDate, expiry).SetProperty(d => d.AuthPay, authPay)) > 0;
         }
 
         /// <summary>
@@ -156,34 +163,68 @@ namespace rPlanControl.dal.ManagersDAO
             return context.SubContractorDocuments.Where(d => d.SubContractorDocumentId == subContractDocumentId).ExecuteDelete() > 0;
         }
 
+        /// <summary>
+        /// The worker's required types with its copies: the generic ones, and those of the work
+        /// when workId is above 0.
+        /// </summary>
         public List<ContracatorDocumentModel> GetInWorkerDocumentList(int workId, int workerId, int subContractorId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            var worker = context.Workers.Find(workerId);
+            var required = Requirement.OfWorker(context, worker, null);
+            if (workId > 0)
+                required.AddRange(Requirement.OfWorker(context, worker, workId));
+            return required.Select(r => r.ToModel<ContracatorDocumentModel>()).ToList();
         }
 
+        /// <summary>
+        /// Marks the type handed in without a file for the worker on the work (workId 0: generic)
+        /// with the expiry date (dd/MM/yyyy), and logs the authorisation to pay.
+        /// </summary>
         public bool MarkWorkerDocument(int workId, int documentTypeId, int workerId, string expDate, int general, int specific, int authPay)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            var work = WorkOrNone(workId);
+            var document = context.WorkerDocuments.FirstOrDefault(d => d.WorkerId == workerId && d.DocumentTypeId == documentTypeId && d.WorkId == work)
+                ?? context.Add(new WorkerDocument { WorkerId = workerId, WorkId = work, DocumentTypeId = documentTypeId }).Entity;
+            document.State = (int)DocumentState.HandedIn;
+            document.ExpirationDate = ExpiryDate(expDate);
+            document.AuthPay = authPay;
+            Log(context, null, workerId, work, 0, authPay, general, specific);
+            return context.SaveChanges() > 0;
         }
 
         public bool UnmarkRemoveWorkerDocument(int workerDocumentId)
         {
-            throw new NotImplementedException();
+            return Delete<WorkerDocument>(workerDocumentId) > 0;
         }
 
+        /// <summary>
+        /// Stores the worker's copy with its file as handed in, logs the authorisation to pay and
+        /// returns the new row's id.
+        /// </summary>
         public int UploadWorkerDocumentFile(WorkerDocument wd, int general, int specific, int authPay)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            wd.State = (int)DocumentState.HandedIn;
+            context.Add(wd);
+            Log(context, null, wd.WorkerId, wd.WorkId, 0, authPay, general, specific);
+            context.SaveChanges();
+            return wd.WorkerDocumentId;
         }
 
+        /// <summary>
+        /// Stores the new file name of the worker document.
+        /// </summary>
         public void UpdateWorkerDocumentFile(WorkerDocument wd)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            context.WorkerDocuments.Where(d => d.WorkerDocumentId == wd.WorkerDocumentId).ExecuteUpdate(s => s.SetProperty(d => d.FileName, wd.FileName));
         }
 
         public WorkerDocument WorkerDocumentbyId(int workerDocumentId)
         {
-            throw new NotImplementedException();
+            return Find<WorkerDocument>(workerDocumentId);
         }
 
         /// <summary>
@@ -196,9 +237,13 @@ namespace rPlanControl.dal.ManagersDAO
             return context.SubContractorDocuments.Where(d => ids.Contains(d.SubContractorDocumentId)).ExecuteDelete() > 0;
         }
 
+        /// <summary>
+        /// The contractor's workers that are not deleted.
+        /// </summary>
         public List<Worker> GetWorkersBySubContractorId(int id)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.Workers.Where(w => w.SubContractorId == id && !w.IsDeleted).OrderBy(w => w.Name).ToList();
         }
 
         /// <summary>
@@ -239,9 +284,19 @@ namespace rPlanControl.dal.ManagersDAO
                 .Select(r => Owned(r, s.SubContractorId, null, s.Name))).ToList();
         }
 
+        /// <summary>
+        /// Each document required of the worker, or of the contractor's workers when workerId is 0,
+        /// with their copy: generic ones when workId is 0, else those of that work. workerType
+        /// keeps the types of that worker type.
+        /// </summary>
         public List<DocumentModel> GetAllWorkerDocumentList(int workId, int workerId, int subContractorId, int? workerType)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            var workers = context.Workers.Where(w => workerId > 0 ? w.WorkerId == workerId : w.SubContractorId == subContractorId && !w.IsDeleted)
+                .OrderBy(w => w.Name).ToList();
+            return workers.SelectMany(w => Requirement.OfWorker(context, w, WorkOrNone(workId))
+                .Where(r => workerType == null || r.Type.WorkerType == workerType)
+                .Select(r => Owned(r, w.SubContractorId, w.WorkerId, FullName(w)))).ToList();
         }
 
         /// <summary>
@@ -285,29 +340,60 @@ namespace rPlanControl.dal.ManagersDAO
                 .OrderBy(s => s.Name).ToList();
         }
 
+        /// <summary>
+        /// The contractor's workers that have documents awaiting review, on the work when one is
+        /// given.
+        /// </summary>
         public List<Worker> ContractorWorkerDocList(int subContractorId, int? workId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.Workers.Where(w => w.SubContractorId == subContractorId && !w.IsDeleted && context.WorkerDocuments.Any(d =>
+                d.WorkerId == w.WorkerId && d.State == (int)DocumentState.HandedIn && (workId == null || d.WorkId == workId))).ToList();
         }
 
+        /// <summary>
+        /// The contractor's documents awaiting review: handed in, not yet approved; on the work
+        /// when one is given.
+        /// </summary>
         public List<SubContractorDocument> ContractorDocForSecurity(int subContractorId, int? workId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.SubContractorDocuments.Where(d => d.SubContractorId == subContractorId
+                && d.State == (int)DocumentState.HandedIn && (workId == null || d.WorkId == workId)).ToList();
         }
 
+        /// <summary>
+        /// The worker's documents awaiting review, on the work when one is given.
+        /// </summary>
         public List<WorkerDocument> WorkerDocForSecurity(int workerId, int? workId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.WorkerDocuments.Where(d => d.WorkerId == workerId
+                && d.State == (int)DocumentState.HandedIn && (workId == null || d.WorkId == workId)).ToList();
         }
 
+        /// <summary>
+        /// Approves the worker document (WorkerDocument) of that id with the text.
+        /// </summary>
         public bool ApproveDocument(int id, string text)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.WorkerDocuments.Where(d => d.WorkerDocumentId == id).ExecuteUpdate(s => s
+                .SetProperty(d => d.Approved, true)
+                .SetProperty(d => d.ApprovalText, text)
+                .SetProperty(d => d.State, (int)DocumentState.Approved)) > 0;
         }
 
+        /// <summary>
+        /// The works that have contractor or worker documents awaiting review.
+        /// </summary>
         public List<Work> WorkListForSecurityDoc()
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.Works.Where(w =>
+                context.SubContractorDocuments.Any(d => d.WorkId == w.WorkId && d.State == (int)DocumentState.HandedIn)
+                || context.WorkerDocuments.Any(d => d.WorkId == w.WorkId && d.State == (int)DocumentState.HandedIn))
+                .OrderBy(w => w.Name).ToList();
         }
 
         public void SaveAuthPayLog(int? cId, int? workerId, int? workId, int lastChangeBy, int status, int general, int specific)
@@ -317,14 +403,23 @@ namespace rPlanControl.dal.ManagersDAO
             context.SaveChanges();
         }
 
+        /// <summary>
+        /// The worker's documents past their expiry date, of that work when workId is above 0.
+        /// </summary>
         public List<WorkerDocument> GetExpirationDocumentListbyWorker(int workId, int workerId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.WorkerDocuments.Where(d => d.WorkerId == workerId && (workId <= 0 || d.WorkId == workId) && d.ExpirationDate < DateTime.Today).ToList();
         }
 
+        /// <summary>
+        /// The contractor's documents past their expiry date, of that work when workId is above 0.
+        /// </summary>
         public List<SubContractorDocument> GetExpirationDocumentListbyContractor(int workId, int contractorId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.SubContractorDocuments
+                .Where(d => d.SubContractorId == contractorId && (workId <= 0 || d.WorkId == workId) && d.ExpirationDate < DateTime.Today).ToList();
         }
 
         public SubContractor GetSubContractorbyId(int id)
@@ -332,9 +427,13 @@ namespace rPlanControl.dal.ManagersDAO
             return Find<SubContractor>(id);
         }
 
+        /// <summary>
+        /// Deletes the contractor's or the worker's document of that id, as docType (a DocType)
+        /// says.
+        /// </summary>
         public bool ExpireDocumentDelete(int documentId, int docType)
         {
-            throw new NotImplementedException();
+            return (docType == (int)DocType.Worker ? Delete<WorkerDocument>(documentId) : Delete<SubContractorDocument>(documentId)) > 0;
         }
 
         /// <summary>
@@ -365,19 +464,45 @@ namespace rPlanControl.dal.ManagersDAO
             return GetContractorDocumentTypeList().Select(t => t.Name).ToList();
         }
 
+        /// <summary>
+        /// What the contractor still owes, a row a document: each type required of it or of one
+        /// of its workers with no valid copy, generic or on a work where it has documents.
+        /// ExpirationDate is that of the copy when it has expired, null when it is missing.
+        /// </summary>
         public List<EventBasedDocument> EventBasedDocumentsFromDocumentsFromView(int contractorId)
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            var workers = context.Workers.Where(w => w.SubContractorId == contractorId && !w.IsDeleted).OrderBy(w => w.Name).ToList();
+            var works = context.Works.Where(w => context.SubContractorDocuments.Any(d => d.SubContractorId == contractorId && d.WorkId == w.WorkId))
+                .OrderBy(w => w.Name).ToList();
+            var owed = Owed(contractorId, Requirement.OfContractor(context, contractorId, null), null, null)
+                .Concat(workers.SelectMany(w => Owed(contractorId, Requirement.OfWorker(context, w, null), FullName(w), null)))
+                .ToList();
+            foreach (var work in works)
+            {
+                owed.AddRange(Owed(contractorId, Requirement.OfContractor(context, contractorId, work.WorkId), null, work.Name));
+                foreach (var worker in workers.Where(w => context.WorkWorkers.Any(ww => ww.WorkId == work.WorkId && ww.WorkerId == w.WorkerId && !ww.IsRemoved)))
+                    owed.AddRange(Owed(contractorId, Requirement.OfWorker(context, worker, work.WorkId), FullName(worker), work.Name));
+            }
+            return owed;
         }
 
+        /// <summary>
+        /// The ids of the contractors with documents past their expiry date.
+        /// </summary>
         public List<int> ContractorsWithExpiredDocuments()
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.SubContractorDocuments.Where(d => d.ExpirationDate < DateTime.Today).Select(d => d.SubContractorId).Distinct().ToList();
         }
 
+        /// <summary>
+        /// The ids of the workers with documents past their expiry date.
+        /// </summary>
         public List<int> WorkersWithExpiredDocuments()
         {
-            throw new NotImplementedException();
+            using var context = new rPlanControlContext(_configuration);
+            return context.WorkerDocuments.Where(d => d.ExpirationDate < DateTime.Today).Select(d => d.WorkerId).Distinct().ToList();
         }
 
         public bool SaveAttachments(int documentTypeId, string attachments)
@@ -393,7 +518,7 @@ namespace rPlanControl.dal.ManagersDAO
 
         public bool UpdateWorkerDocumentDetails(WorkerDocument workerDocument)
         {
-            throw new NotImplementedException();
+            return Save(workerDocument, workerDocument.WorkerDocumentId);
         }
 
         public bool UpdateContractorDocumentDetails(SubContractorDocument contractorDocument)
@@ -448,6 +573,28 @@ namespace rPlanControl.dal.ManagersDAO
             model.WorkerId = workerId;
             model.OwnerName = ownerName;
             return model;
+        }
+
+        /// <summary>
+        /// One row a required type that has no valid copy.
+        /// </summary>
+        private static IEnumerable<EventBasedDocument> Owed(int contractorId, List<Requirement> required, string workerName, string workName)
+        {
+            return required.GroupBy(r => r.Type.DocumentTypeId).Where(g => !g.Any(r => r.IsValid)).Select(g => new EventBasedDocument
+            {
+                SubContractorId = contractorId,
+                IsGeneric = workName == null,
+                IsContractor = workerName == null,
+                DocumentName = g.First().Type.Name,
+                ExpirationDate = g.Where(r => r.State > (int)DocumentState.Pending).Max(r => r.ExpirationDate),
+                WorkerName = workerName,
+                WorkName = workName
+            });
+        }
+
+        private static string FullName(Worker worker)
+        {
+            return (worker.Name + " " + worker.Surname).Trim();
         }
     }
 }
