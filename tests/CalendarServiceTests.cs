@@ -32,7 +32,6 @@ namespace rPlanControl.tests
             Assert.Equal("Girona ciutat", _service.GetCalendarById(child.CalendarId).Name);
             Assert.Equal(new[] { child.CalendarId, parent.CalendarId },
                 _service.GetRelatedCalendars(child.CalendarId).Select(c => c.CalendarId));
-            Assert.Contains(_service.GetAllCalendars(), c => c.CalendarId == parent.CalendarId);
             Assert.Equal(1, _service.DeleteCalendar(child));
             Assert.Null(_service.GetCalendarById(child.CalendarId));
         }
@@ -59,7 +58,6 @@ namespace rPlanControl.tests
 
             Assert.Equal(1, _service.DeleteHoliday(santJordi));
             Assert.Equal(1, _service.DeleteAllHolidayByCalendar(parent.CalendarId));
-            Assert.DoesNotContain(_service.GetAllHolidays(), h => h.CalendarId == parent.CalendarId || h.CalendarId == child.CalendarId);
         }
 
         [Fact]

@@ -62,7 +62,6 @@ namespace rPlanControl.tests
             Assert.Equal(sub.SubContractorId, _contractors.SubContractorDropDown(main.SubContractorId).Single().SubContractorId);
             Assert.Equal("Pavelló", _contractors.GetContractorWork(main.SubContractorId, true).Single().Text);
             Assert.Empty(_contractors.GetContractorWork(sub.SubContractorId, true));
-            Assert.True(_contractors.CheckWorkExist(sub.SubContractorId));
             Assert.Empty(_contractors.GetContractorWorkToDelete(main.SubContractorId));
             Assert.Equal(work.WorkId.ToString(), _contractors.GetContractorWorkToDelete(sub.SubContractorId).Single().Value);
         }

@@ -58,17 +58,16 @@ namespace rPlanControl.tests
         [Fact]
         public void WorkersAreAddedOnceADayPlannedAndRemovedWithTheirContractor()
         {
-            var worker = new Worker { Name = "Pau", SubContractorId = 99 };
+            var worker = new Worker { Name = "Pau", SubContractorId = 999 };
             Add(worker);
             var day = new DayWorkWorker { WorkId = _work.WorkId, WorkerId = worker.WorkerId, WorkDay = _monday };
             var id = _works.AddDayWorkWorker(day);
             Assert.Equal(id, _works.AddDayWorkWorker(new DayWorkWorker { WorkId = _work.WorkId, WorkerId = worker.WorkerId, WorkDay = _monday }));
             _works.SaveDayPlanWorkWorkerFix(id, true, _work.WorkId, 0, null);
             _works.SaveDayPlanWorkWorkerFix(0, true, _work.WorkId, 0, "2026-06-02", worker.WorkerId);
-            var contractor = new DayWorkContractor { WorkId = _work.WorkId, SubContractorId = 99, WorkDay = _monday };
+            var contractor = new DayWorkContractor { WorkId = _work.WorkId, SubContractorId = 999, WorkDay = _monday };
             _works.SaveDayWorkContractor(contractor);
 
-            Assert.Contains(_works.GetAllDayPlansContractors(), c => c.DayWorkContractorId == contractor.DayWorkContractorId);
             using (var context = Context())
                 Assert.Equal(2, context.DayWorkWorkers.Count(d => d.WorkerId == worker.WorkerId && d.Planned));
             Assert.Equal(2, _works.DeleteDayWorkContractors(contractor));

@@ -4,9 +4,9 @@ using Xunit;
 
 namespace rPlanControl.tests
 {
-    public class MachineNoteSearchTests : DatabaseTest
+    public class ReferenceDataTests : DatabaseTest
     {
-        public MachineNoteSearchTests(DatabaseFixture fixture) : base(fixture)
+        public ReferenceDataTests(DatabaseFixture fixture) : base(fixture)
         {
         }
 
@@ -53,6 +53,32 @@ namespace rPlanControl.tests
             Assert.Empty(service.SearchAllWorker("serra", "Name"));
             Assert.Empty(service.SearchAllWorker("jord", "", 1));
             Assert.Single(service.SearchAllSubContractor("b17000001", "Nif", 1));
+        }
+
+        [Fact]
+        public void CategoriesAreSavedCheckedForUseAndDeleted()
+        {
+            var service = new CategoryService(_configuration);
+            var category = new Category { Name = "Paleta" };
+            service.CategoryEdit(category);
+            category.Name = "Oficial paleta";
+            service.CategoryEdit(category);
+            Assert.Equal("Oficial paleta", service.GetAll().Single(c => c.CategoryId == category.CategoryId).Name);
+            Assert.False(service.CheckCategoryUse(category.CategoryId));
+
+            Add(new WorkWorker { CategoryId = category.CategoryId });
+            Assert.True(service.CheckCategoryUse(category.CategoryId));
+            service.CategoryDelete(category.CategoryId);
+            Assert.DoesNotContain(service.GetAll(), c => c.CategoryId == category.CategoryId);
+        }
+
+        [Fact]
+        public void SaveActionsLogStoresTheRow()
+        {
+            var log = new ActionsLog { UserId = 7, Action = "login", Date = DateTime.Now };
+            new ActionsLogService(_configuration).SaveActionsLog(log);
+            using var context = Context();
+            Assert.Equal("login", context.ActionsLogs.Find(log.ActionsLogId).Action);
         }
     }
 }
