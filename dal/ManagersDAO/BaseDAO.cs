@@ -54,5 +54,10 @@ namespace rPlanControl.dal.ManagersDAO
             context.Remove(entity);
             return context.SaveChanges();
         }
+
+        protected static string FullName(Entities.Worker worker)
+        {
+            return (worker.Name + " " + worker.Surname).Trim();
+        }
     }
 }

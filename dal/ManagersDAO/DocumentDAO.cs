@@ -591,10 +591,5 @@ namespace rPlanControl.dal.ManagersDAO
                 WorkName = workName
             });
         }
-
-        private static string FullName(Worker worker)
-        {
-            return (worker.Name + " " + worker.Surname).Trim();
-        }
     }
 }
