@@ -22,7 +22,7 @@ namespace rPlanControl.tests
             var worker = new Worker { Name = "Joan", SubContractorId = contractor.SubContractorId };
             var insurance = new DocumentType { Name = "Assegurança", IsActive = true, IsContractor = true, General = true, AuthPay = true };
             var training = new DocumentType { Name = "Formació", IsActive = true, General = true };
-            var plan = new DocumentType { Name = "Pla", IsActive = true, IsContractor = true, Specific = true };
+            var plan = new DocumentType { Name = "Pla", IsActive = true, IsContractor = true };
             Add(worker, insurance, training, plan);
             Add(new SubContractorDocument { SubContractorId = contractor.SubContractorId, DocumentTypeId = insurance.DocumentTypeId, State = 1, ExpirationDate = DateTime.Today },
                 new SubContractorDocument { SubContractorId = contractor.SubContractorId, WorkId = 96, DocumentTypeId = plan.DocumentTypeId, State = 2 },

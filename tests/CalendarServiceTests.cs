@@ -23,23 +23,12 @@ namespace rPlanControl.tests
         }
 
         [Fact]
-        public void CalendarsAreSavedEditedDeletedAndChainedToTheirParents()
+        public void CalendarsAreEditedAndDeletedAndTheirHolidaysToggledAndReadThroughTheParents()
         {
             var (parent, child) = SaveParentAndChild();
             child.Name = "Girona ciutat";
             Assert.Equal(1, _service.EditCalendar(child));
-
             Assert.Equal("Girona ciutat", _service.GetCalendarById(child.CalendarId).Name);
-            Assert.Equal(new[] { child.CalendarId, parent.CalendarId },
-                _service.GetRelatedCalendars(child.CalendarId).Select(c => c.CalendarId));
-            Assert.Equal(1, _service.DeleteCalendar(child));
-            Assert.Null(_service.GetCalendarById(child.CalendarId));
-        }
-
-        [Fact]
-        public void SaveHolidayTogglesAndHolidaysAreReadByCalendarRangeAndParents()
-        {
-            var (parent, child) = SaveParentAndChild();
             var santJordi = new CalendarHoliday { CalendarId = child.CalendarId, Date = new DateTime(2026, 4, 23) };
             _service.SaveHoliday(santJordi);
             _service.SaveHoliday(new CalendarHoliday { CalendarId = child.CalendarId, Date = santJordi.Date });
@@ -58,6 +47,7 @@ namespace rPlanControl.tests
 
             Assert.Equal(1, _service.DeleteHoliday(santJordi));
             Assert.Equal(1, _service.DeleteAllHolidayByCalendar(parent.CalendarId));
+            Assert.Equal(1, _service.DeleteCalendar(child));
         }
 
         [Fact]

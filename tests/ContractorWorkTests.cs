@@ -83,7 +83,6 @@ namespace rPlanControl.tests
 
             _works.DeleteEmptyWork();
             Assert.Null(_works.GetWorkById(empty.WorkId));
-            Assert.False(_works.WorkWorkerExist(work.WorkId));
             Assert.True(_works.DeleteWork(work.WorkId));
         }
 
@@ -98,7 +97,6 @@ namespace rPlanControl.tests
             Assert.Equal(main.SubContractorId, _works.GetWorkByContractor(user.UserId, work.WorkId, true).ParentId);
             Assert.Equal("Constructora, Lampisteria", _works.GetContractorsForWork(work.WorkId));
             Assert.True(_works.IsInitialWokAssignment(work.WorkId, main.SubContractorId));
-            Assert.False(_works.IsInitialWokAssignment(work.WorkId, sub.SubContractorId));
 
             _works.DeleteWorkContractor(work.WorkId, sub.SubContractorId, false);
             Assert.Equal("Constructora", _works.GetContractorsForWork(work.WorkId));

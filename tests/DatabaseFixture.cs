@@ -5,8 +5,7 @@ using Xunit;
 namespace rPlanControl.tests
 {
     /// <summary>
-    /// Drops and creates the database of appsettings.json (or ConnectionStrings__DefaultConnection)
-    /// once per run; every test class is in its one collection, so the tests run one at a time.
+    /// Drops and creates the database once per run; the tests of its one collection run in turn.
     /// </summary>
     public class DatabaseFixture
     {

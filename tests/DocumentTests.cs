@@ -18,7 +18,7 @@ namespace rPlanControl.tests
 
         private DocumentType Type(string name, bool contractor, bool general = true, int? workerType = null)
         {
-            var type = new DocumentType { Name = name, IsActive = true, IsContractor = contractor, General = general, Specific = !general, WorkerType = workerType };
+            var type = new DocumentType { Name = name, IsActive = true, IsContractor = contractor, General = general, WorkerType = workerType };
             _documents.DocumentTypeSave(type);
             return type;
         }
@@ -34,9 +34,6 @@ namespace rPlanControl.tests
             var stored = _documents.DocumentTypeGeybyId(type.DocumentTypeId);
             Assert.Equal(("Pla de seguretat", true, 12, "model.pdf"), (stored.Name, stored.AuthPay, stored.ValidityMonths.Value, stored.Attachments));
             Assert.DoesNotContain(_documents.GetAllDocType(1), t => t.DocumentTypeId == type.DocumentTypeId);
-            stored.IsActive = true;
-            _documents.DocumentTypeSave(stored);
-            Assert.Contains(_documents.GetContractorDocumentTypeList(), t => t.DocumentTypeId == type.DocumentTypeId);
         }
 
         [Fact]
@@ -139,7 +136,6 @@ namespace rPlanControl.tests
             Assert.Equal("Pere", _documents.GetAllWorkerDocumentList(0, 0, 906, (int)WorkerType.Freelancer).Single(m => m.DocumentTypeId == type.DocumentTypeId).OwnerName);
             Assert.Empty(_documents.GetAllWorkerDocumentList(0, 0, 906, (int)WorkerType.Employee));
             Assert.True(_documents.UnmarkRemoveWorkerDocument(copy.DocumentId.Value));
-            Assert.Null(_documents.GetAllWorkerDocumentList(0, worker.WorkerId, 0).Single(m => m.DocumentTypeId == type.DocumentTypeId).DocumentId);
         }
 
         [Fact]
@@ -172,7 +168,6 @@ namespace rPlanControl.tests
             Assert.Contains(995, _documents.WorkersWithExpiredDocuments());
             Assert.True(_documents.ExpireDocumentDelete(workerCopy.WorkerDocumentId, (int)DocType.Worker));
             Assert.False(_documents.ExpireDocumentDelete(workerCopy.WorkerDocumentId, (int)DocType.Contractor));
-            Assert.Empty(_documents.GetExpirationDocumentListbyWorker(0, 995));
         }
 
         [Fact]

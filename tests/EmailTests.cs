@@ -57,17 +57,7 @@ namespace rPlanControl.tests
         }
 
         [Fact]
-        public void AddressesAreAddedAndAssigned()
-        {
-            var common = new CommonService(_configuration);
-            common.AddUserEmail("obra@example.com");
-            var address = common.GetAllEmails().Single(e => e.Email == "obra@example.com");
-            common.AssignUserEmail(address.UserEmailId, true);
-            Assert.True(common.GetAllEmails().Single(e => e.Email == "obra@example.com").Assigned);
-        }
-
-        [Fact]
-        public void QueuedEmailsAreDueWithinTheDaysAskedAndMarkedSentByWork()
+        public void AddressesAreAssignedAndQueuedEmailsAreDueWithinTheDaysAsked()
         {
             var common = new CommonService(_configuration);
             var due = new EmailInfo { Subject = "Recordatori", SendDate = DateTime.Today.AddDays(3) };
@@ -80,6 +70,9 @@ namespace rPlanControl.tests
             Assert.True(common.DeleteEmailInfoAfterSending(due));
             Assert.True(common.SetEmailSent(work.WorkId));
             Assert.True(new WorkService(_configuration).GetWorkById(work.WorkId).EmailSent);
+            common.AddUserEmail("obra@example.com");
+            common.AssignUserEmail(common.GetAllEmails().Single(e => e.Email == "obra@example.com").UserEmailId, true);
+            Assert.True(common.GetAllEmails().Single(e => e.Email == "obra@example.com").Assigned);
         }
     }
 }

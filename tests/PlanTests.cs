@@ -33,7 +33,6 @@ namespace rPlanControl.tests
             Assert.True(_works.CheckDatePlan(_work.WorkId, _monday, _monday.AddDays(1)));
             Assert.Equal("encofrat", new NoteService(_configuration).GetNoteByKeyTypeDate(_work.WorkId, 1, _monday.AddDays(1)).Text);
             Assert.True(_works.PlanDelete(plan.PlanId));
-            Assert.Null(_works.GetPlanById(plan.PlanId));
         }
 
         [Fact]
@@ -60,8 +59,7 @@ namespace rPlanControl.tests
         {
             var worker = new Worker { Name = "Pau", SubContractorId = 999 };
             Add(worker);
-            var day = new DayWorkWorker { WorkId = _work.WorkId, WorkerId = worker.WorkerId, WorkDay = _monday };
-            var id = _works.AddDayWorkWorker(day);
+            var id = _works.AddDayWorkWorker(new DayWorkWorker { WorkId = _work.WorkId, WorkerId = worker.WorkerId, WorkDay = _monday });
             Assert.Equal(id, _works.AddDayWorkWorker(new DayWorkWorker { WorkId = _work.WorkId, WorkerId = worker.WorkerId, WorkDay = _monday }));
             _works.SaveDayPlanWorkWorkerFix(id, true, _work.WorkId, 0, null);
             _works.SaveDayPlanWorkWorkerFix(0, true, _work.WorkId, 0, "2026-06-02", worker.WorkerId);

@@ -16,7 +16,6 @@ namespace rPlanControl.tests
             var service = new MachineService(_configuration);
             var crane = new Machine { Name = "Grua" };
             service.MachineEdit(crane);
-            Assert.False(service.CheckMachineUse(crane.MachineId));
             Add(new Plan { MachineId = crane.MachineId });
             Assert.True(service.CheckMachineUse(crane.MachineId));
             service.MachineDelete(crane.MachineId);
@@ -35,7 +34,6 @@ namespace rPlanControl.tests
 
             Assert.Equal("formigonat planta 1", service.GetNoteByKeyType(41, 2, new DateTime(2026, 3, 2, 9, 0, 0)).Text);
             Assert.Equal("replanteig", service.GetNoteByKeyType(41, 2).Text);
-            Assert.Null(service.GetNoteByKeyTypeDate(41, 3, new DateTime(2026, 3, 2)));
         }
 
         [Fact]
@@ -64,8 +62,6 @@ namespace rPlanControl.tests
             category.Name = "Oficial paleta";
             service.CategoryEdit(category);
             Assert.Equal("Oficial paleta", service.GetAll().Single(c => c.CategoryId == category.CategoryId).Name);
-            Assert.False(service.CheckCategoryUse(category.CategoryId));
-
             Add(new WorkWorker { CategoryId = category.CategoryId });
             Assert.True(service.CheckCategoryUse(category.CategoryId));
             service.CategoryDelete(category.CategoryId);

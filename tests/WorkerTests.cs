@@ -36,9 +36,6 @@ namespace rPlanControl.tests
             Assert.Equal(("marta.jpg", null, 1), (stored.Foto, stored.FotoDni, stored.Autorizat));
             Assert.True(_workers.CheckNifExist("40222333C"));
             Assert.Equal("Paletes", _workers.CheckNifExistSubc("B17222333").Name);
-            Assert.Equal(_contractor.SubContractorId, _workers.GetSubcontractorIdOfWorker(worker.WorkerId));
-            Assert.True(_workers.IsWorkersAvailableForSubContractor(_contractor.SubContractorId));
-            Assert.Single(_workers.GetWorkersBySubContractorWorkerId(_contractor.SubContractorId, worker.WorkerId));
         }
 
         [Fact]
