@@ -88,7 +88,7 @@ namespace rPlanControl.dal.ManagersDAO
 
         private static int Result(IEnumerable<Requirement> required)
         {
-            return Requirement.AllValid(required) ? 1 : 0;
+            return Requirement.Missing(required).Any() ? 0 : 1;
         }
     }
 }

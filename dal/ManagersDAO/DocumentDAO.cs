@@ -580,7 +580,7 @@ namespace rPlanControl.dal.ManagersDAO
         /// </summary>
         private static IEnumerable<EventBasedDocument> Owed(int contractorId, List<Requirement> required, string workerName, string workName)
         {
-            return required.GroupBy(r => r.Type.DocumentTypeId).Where(g => !g.Any(r => r.IsValid)).Select(g => new EventBasedDocument
+            return Requirement.Missing(required).Select(g => new EventBasedDocument
             {
                 SubContractorId = contractorId,
                 IsGeneric = workName == null,

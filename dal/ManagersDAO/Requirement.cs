@@ -45,11 +45,11 @@ namespace rPlanControl.dal.ManagersDAO
         }
 
         /// <summary>
-        /// True when every type required has a valid copy.
+        /// The requirements by type, of the types that have no valid copy.
         /// </summary>
-        public static bool AllValid(IEnumerable<Requirement> requirements)
+        public static IEnumerable<IGrouping<int, Requirement>> Missing(IEnumerable<Requirement> requirements)
         {
-            return requirements.GroupBy(r => r.Type.DocumentTypeId).All(g => g.Any(r => r.IsValid));
+            return requirements.GroupBy(r => r.Type.DocumentTypeId).Where(g => !g.Any(r => r.IsValid));
         }
 
         public T ToModel<T>() where T : ContracatorDocumentModel, new()

@@ -1,6 +1,9 @@
 namespace rPlanControl.dal.Models
 {
-    public class AuthoWorkerViewModel
+    /// <summary>
+    /// The same row, in the flat list of GetWorkersAuthorizationReportNew.
+    /// </summary>
+    public class AuthoWorkerViewModel : WorkersAuthorizationReportViewModel
     {
     }
 }
