@@ -1,4 +1,5 @@
 using Microsoft.Extensions.Configuration;
+using rPlanControl.dal.Entities;
 
 namespace rPlanControl.dal.ManagersDAO
 {
@@ -55,7 +56,7 @@ namespace rPlanControl.dal.ManagersDAO
             return context.SaveChanges();
         }
 
-        protected static string FullName(Entities.Worker worker)
+        protected static string FullName(Worker worker)
         {
             return (worker.Name + " " + worker.Surname).Trim();
         }
