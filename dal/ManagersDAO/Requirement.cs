@@ -7,8 +7,8 @@ namespace rPlanControl.dal.ManagersDAO
     /// <summary>
     /// A document type required of a contractor or worker, with one copy of it (CopyId null when
     /// there is none). Without a work, the active General types are required, each of them in a
-    /// generic copy (WorkId null). On a work, a contractor's copies of contractor types there are
-    /// what the work requires of it, and they require their worker types of its workers there.
+    /// generic copy (WorkId null). On a work, what the contractor's copies there name is required:
+    /// the contractor types of the contractor, the worker types of its workers.
     /// </summary>
     internal record Requirement(DocumentType Type, int? CopyId, int? State, DateTime? ExpirationDate, string FileName)
     {
@@ -28,7 +28,7 @@ namespace rPlanControl.dal.ManagersDAO
                         select new Requirement(t, (int?)d.SubContractorDocumentId, (int?)d.State, d.ExpirationDate, d.FileName)).ToList();
             return (from d in context.SubContractorDocuments
                     join t in context.DocumentTypes on d.DocumentTypeId equals t.DocumentTypeId
-                    where d.SubContractorId == contractorId && d.WorkId == workId && t.IsContractor
+                    where d.SubContractorId == contractorId && d.WorkId == workId && t.IsActive && t.IsContractor
                     select new Requirement(t, d.SubContractorDocumentId, d.State, d.ExpirationDate, d.FileName)).ToList();
         }
 
