@@ -242,8 +242,7 @@ namespace rPlanControl.dal.ManagersDAO
         /// </summary>
         public List<Worker> GetWorkersBySubContractorId(int id)
         {
-            using var context = new rPlanControlContext(_configuration);
-            return context.Workers.Where(w => w.SubContractorId == id && !w.IsDeleted).OrderBy(w => w.Name).ToList();
+            return new WorkerDAO(_configuration).GetWorkersBySubContractorId(id, false);
         }
 
         /// <summary>
