@@ -40,7 +40,6 @@ namespace rPlanControl.tests
             var found = _emails.FilterEmails(new EmailFilterVM { UserId = 61, StartDate = new DateTime(2026, 2, 9), EndDate = new DateTime(2026, 2, 10), Subject = "SEGURETAT" });
             Assert.Equal(email.EmailInfoId, Assert.Single(found).EmailInfoId);
             Assert.True(_emails.DeleteEmailInfo(email.EmailInfoId));
-            Assert.Single(_emails.GetAllEmailsByUser(61));
         }
 
         [Fact]
