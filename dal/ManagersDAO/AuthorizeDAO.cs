@@ -44,14 +44,14 @@ namespace rPlanControl.dal.ManagersDAO
 
         /// <summary>
         /// The generic documents required before payment of the contractor and of its workers, or
-        /// of its worker wid alone.
+        /// of its worker wid alone: each of them judged on its own.
         /// </summary>
         public int AuthorizeContractorPay(int cid, int? wid)
         {
             using var context = new rPlanControlContext(_configuration);
             var workers = context.Workers.Where(w => w.SubContractorId == cid && !w.IsDeleted && (wid == null || w.WorkerId == wid)).ToList();
-            var required = Requirement.OfContractor(context, cid, null).Concat(workers.SelectMany(w => Requirement.OfWorker(context, w, null)));
-            return Result(required.Where(r => r.Type.AuthPay));
+            var owners = workers.Select(w => Requirement.OfWorker(context, w, null)).Prepend(Requirement.OfContractor(context, cid, null));
+            return owners.Min(required => Result(required.Where(r => r.Type.AuthPay)));
         }
 
         /// <summary>
