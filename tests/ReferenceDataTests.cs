@@ -39,15 +39,15 @@ namespace rPlanControl.tests
         [Fact]
         public void SearchFindsByPartOrWholeValueInOneOrEveryFieldAndSkipsDeletedRows()
         {
-            Add(new Work { Name = "Escola Montilivi", Code = "OB-2026-17" },
-                new Worker { Name = "Jordi", Surname = "Puigdemont Serra", Dninumber = "40111222A" },
-                new Worker { Name = "Jordina", Surname = "Serrano", Dninumber = "40111333B", IsDeleted = true },
+            Add(new Work { Name = "Escola Àgora", Code = "OB-2026-17" },
+                new Worker { Name = "Jordi", Surname = "Òdena Serra", Dninumber = "40111222A" },
+                new Worker { Name = "Jordina", Surname = "Òdena Serrano", Dninumber = "40111333B", IsDeleted = true },
                 new SubContractor { Name = "Excavacions Serra", Nif = "B17000001" });
             var service = new IntelligenceSearchService(_configuration);
 
-            Assert.Single(service.SearchWorkByName("montilivi"));
+            Assert.Single(service.SearchWorkByName("àgora"));
             Assert.Single(service.SearchWorkByCode("ob-2026"));
-            Assert.Equal("40111222A", Assert.Single(service.SearchAllWorker("serra", "")).Dninumber);
+            Assert.Equal("40111222A", Assert.Single(service.SearchAllWorker("òdena serra", "")).Dninumber);
             Assert.Empty(service.SearchAllWorker("serra", "Name"));
             Assert.Empty(service.SearchAllWorker("jord", "", 1));
             Assert.Single(service.SearchAllSubContractor("b17000001", "Nif", 1));

@@ -1,4 +1,5 @@
 using System.Linq.Expressions;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using rPlanControl.dal.Entities;
 
@@ -45,7 +46,8 @@ namespace rPlanControl.dal.ManagersDAO
 
         /// <summary>
         /// row => field1.ToLower() == text || field2.ToLower() == text ..., with Contains for a
-        /// part, over the fields that v leaves.
+        /// part, over the fields that v leaves. A column is lowercased under the ICU collation,
+        /// which folds accented capitals as .NET does, whatever the database's locale.
         /// </summary>
         private static Expression<Func<T, bool>> Matches<T>(string text, string v, int strict, params string[] fields)
         {
@@ -54,7 +56,9 @@ namespace rPlanControl.dal.ManagersDAO
             Expression any = Expression.Constant(false);
             foreach (var field in fields.Where(f => string.IsNullOrEmpty(v) || f.Equals(v, StringComparison.OrdinalIgnoreCase)))
             {
-                var column = Expression.Call(Expression.Property(row, field), nameof(string.ToLower), null);
+                var collated = Expression.Call(typeof(RelationalDbFunctionsExtensions), nameof(RelationalDbFunctionsExtensions.Collate), new[] { typeof(string) },
+                    Expression.Constant(EF.Functions), Expression.Property(row, field), Expression.Constant("und-x-icu"));
+                var column = Expression.Call(collated, nameof(string.ToLower), null);
                 Expression match = strict == 1 ? Expression.Equal(column, value) : Expression.Call(column, nameof(string.Contains), null, value);
                 any = Expression.OrElse(any, match);
             }
