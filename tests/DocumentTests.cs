@@ -96,6 +96,7 @@ namespace rPlanControl.tests
             Assert.Equal((1, new DateTime(2026, 12, 31), 78), (stored.State, stored.ExpirationDate.Value, stored.LastChangeBy.Value));
             Assert.True(_documents.RemoveSubContractDocument(document.SubContractorDocumentId, 904, 91, 79, 1, 0, 0));
             Assert.Null(_documents.GetSubContractorDocumentbyId(document.SubContractorDocumentId));
+            Assert.False(_documents.RemoveSubContractDocument(document.SubContractorDocumentId, 904, 91, 80, 1, 0, 0));
             using var context = Context();
             Assert.Equal(new[] { (1, 77), (0, 78), (0, 79) },
                 context.AuthPayLogs.Where(l => l.SubContractorId == 904 && l.WorkId == 91).OrderBy(l => l.Date).Select(l => new ValueTuple<int, int>(l.Status, l.LastChangeBy)));
@@ -121,6 +122,7 @@ namespace rPlanControl.tests
         public void WorkerDocumentsAreMarkedUploadedEditedAndListedWithTheRequiredTypes()
         {
             var type = Type("Revisió mèdica", false, true, (int)WorkerType.Freelancer);
+            var general = Type("Formació", false);
             var worker = new Worker { Name = "Pere", SubContractorId = 906, WorkerType = (int)WorkerType.Freelancer };
             new WorkerService(_configuration).WorkerEdit(worker);
             _documents.MarkWorkerDocument(0, type.DocumentTypeId, worker.WorkerId, "30/06/2027", 1, 0, 1);
@@ -134,7 +136,8 @@ namespace rPlanControl.tests
             var uploaded = _documents.WorkerDocumentbyId(id);
             Assert.Equal(("b.pdf", new DateTime(2027, 1, 1), 1), (uploaded.FileName, uploaded.ExpirationDate.Value, uploaded.AuthPay));
             Assert.Equal("Pere", _documents.GetAllWorkerDocumentList(0, 0, 906, (int)WorkerType.Freelancer).Single(m => m.DocumentTypeId == type.DocumentTypeId).OwnerName);
-            Assert.Empty(_documents.GetAllWorkerDocumentList(0, 0, 906, (int)WorkerType.Employee));
+            var employee = _documents.GetAllWorkerDocumentList(0, 0, 906, (int)WorkerType.Employee).Select(m => m.DocumentTypeId);
+            Assert.Equal((true, false), (employee.Contains(general.DocumentTypeId), employee.Contains(type.DocumentTypeId)));
             Assert.True(_documents.UnmarkRemoveWorkerDocument(copy.DocumentId.Value));
         }
 

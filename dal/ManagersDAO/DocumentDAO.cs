@@ -153,14 +153,17 @@ namespace rPlanControl.dal.ManagersDAO
         }
 
         /// <summary>
-        /// Deletes the document and logs the authorisation to pay of contractor cId on work wId.
+        /// Deletes the document and, when there was one, logs the authorisation to pay of
+        /// contractor cId on work wId.
         /// </summary>
         public bool RemoveSubContractDocument(int subContractDocumentId, int cId, int wId, int userId, int general, int specific, int authPay)
         {
             using var context = new rPlanControlContext(_configuration);
-            Log(context, cId, null, WorkOrNone(wId), userId, authPay, general, specific);
+            var removed = context.SubContractorDocuments.Where(d => d.SubContractorDocumentId == subContractDocumentId).ExecuteDelete() > 0;
+            if (removed)
+                Log(context, cId, null, WorkOrNone(wId), userId, authPay, general, specific);
             context.SaveChanges();
-            return context.SubContractorDocuments.Where(d => d.SubContractorDocumentId == subContractDocumentId).ExecuteDelete() > 0;
+            return removed;
         }
 
         /// <summary>
@@ -286,7 +289,7 @@ namespace rPlanControl.dal.ManagersDAO
         /// <summary>
         /// Each document required of the worker, or of the contractor's workers when workerId is 0,
         /// with their copy: generic ones when workId is 0, else those of that work. workerType
-        /// keeps the types of that worker type.
+        /// keeps the types of that worker type and those of every worker type (WorkerType null).
         /// </summary>
         public List<DocumentModel> GetAllWorkerDocumentList(int workId, int workerId, int subContractorId, int? workerType)
         {
@@ -294,7 +297,7 @@ namespace rPlanControl.dal.ManagersDAO
             var workers = context.Workers.Where(w => workerId > 0 ? w.WorkerId == workerId : w.SubContractorId == subContractorId && !w.IsDeleted)
                 .OrderBy(w => w.Name).ToList();
             return workers.SelectMany(w => Requirement.OfWorker(context, w, WorkOrNone(workId))
-                .Where(r => workerType == null || r.Type.WorkerType == workerType)
+                .Where(r => workerType == null || r.Type.WorkerType == null || r.Type.WorkerType == workerType)
                 .Select(r => Owned(r, w.SubContractorId, w.WorkerId, FullName(w)))).ToList();
         }
 
