@@ -26,8 +26,7 @@ namespace rPlanControl.bll
         }
 
         /// <summary>
-        /// Any exception is turned into false, so a failed lookup reads the same as "no workers
-        /// available".
+        /// Any exception is passed on, so a failed lookup does not read as "no workers available".
         /// </summary>
         public bool IsWorkersAvailableForSubContractor(int subContractorId)
         {
@@ -38,7 +37,7 @@ namespace rPlanControl.bll
             catch (Exception)
             {
 
-                return false;
+                throw;
             }
         }
 
@@ -376,8 +375,7 @@ namespace rPlanControl.bll
         #region "GESTION WORKER DAY ASSINMENTS"
 
         /// <summary>
-        /// Returns 0 on any exception, so callers cannot tell a failure apart from a result of id
-        /// 0.
+        /// Any exception is passed on, so callers never go on with an id of 0 from a failure.
         /// </summary>
         public int GetWorkerIdByWorkWorker(int workWorkerId)
         {
@@ -387,7 +385,7 @@ namespace rPlanControl.bll
             }
             catch(Exception)
             {
-                return 0;
+                throw;
             }
         }
 
