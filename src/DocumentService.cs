@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
 using rPlanControl.dal;
@@ -336,7 +337,7 @@ namespace rPlanControl.bll
                         // Expiry shown as dd/MM/y, so 2024-03-05 gives "05/03/24"; with no date
                         // the Catalan text "No enviat" is shown. Example: "1) Insurance
                         // (05/03/24)".
-                        string lineValue = string.Format("{0} ({1})", item.DocumentName, item.ExpirationDate != null ? item.ExpirationDate.Value.ToString("dd/MM/y") : "No enviat");
+                        string lineValue = string.Format("{0} ({1})", item.DocumentName, item.ExpirationDate != null ? item.ExpirationDate.Value.ToString("dd/MM/y", CultureInfo.InvariantCulture) : "No enviat");
                         // A line already listed, whatever its number, is skipped and not counted.
                         if (!(contractorDocs.Exists(delegate (string doc) { return doc.EndsWith(") " + lineValue); })))
                         {
@@ -351,7 +352,7 @@ namespace rPlanControl.bll
                             contractorDocs.Add("Treballadors:");
                         }
                         // Worker lines also name the worker, e.g. "2) Anna: Training (No enviat)".
-                        string lineValue = string.Format("{0}: {1} ({2})", item.WorkerName, item.DocumentName, item.ExpirationDate != null ? item.ExpirationDate.Value.ToString("dd/MM/y") : "No enviat");
+                        string lineValue = string.Format("{0}: {1} ({2})", item.WorkerName, item.DocumentName, item.ExpirationDate != null ? item.ExpirationDate.Value.ToString("dd/MM/y", CultureInfo.InvariantCulture) : "No enviat");
                         if (!(contractorDocs.Exists(delegate (string doc) { return doc.EndsWith(") " + lineValue); })))
                         {
                             contractorDocs.Add(contractorIndex++ + ") " + lineValue);
@@ -380,7 +381,7 @@ namespace rPlanControl.bll
                             workerIndex = 1;
                             workerDocs.Add("Contractista:");
                         }
-                        string lineValue = string.Format("{0}) {1} ({2})", workerIndex, item.DocumentName, item.ExpirationDate != null ? item.ExpirationDate.Value.ToString("dd/MM/y") : "No enviat");
+                        string lineValue = string.Format("{0}) {1} ({2})", workerIndex, item.DocumentName, item.ExpirationDate != null ? item.ExpirationDate.Value.ToString("dd/MM/y", CultureInfo.InvariantCulture) : "No enviat");
                         // No duplicate check for work-specific lines, unlike the generic section.
                         workerDocs.Add(lineValue);
                     }
@@ -392,7 +393,7 @@ namespace rPlanControl.bll
                             workerIndex = 1;
                             workerDocs.Add("Treballadors:");
                         }
-                        string lineValue = string.Format("{0}) {1}: {2} ({3})", workerIndex, item.WorkerName, item.DocumentName, item.ExpirationDate != null ? item.ExpirationDate.Value.ToString("dd/MM/y") : "No enviat");
+                        string lineValue = string.Format("{0}) {1}: {2} ({3})", workerIndex, item.WorkerName, item.DocumentName, item.ExpirationDate != null ? item.ExpirationDate.Value.ToString("dd/MM/y", CultureInfo.InvariantCulture) : "No enviat");
                         workerDocs.Add(lineValue);
                     }
                     workerIndex++;

@@ -242,8 +242,9 @@ namespace rPlanControl.bll
                 default:
                     break;
             }
-            // The dd/MM/yy format always yields a two-digit year.
-            dateString = dateString + " " + dt.ToString("dd/MM/yy");
+            // The dd/MM/yy format always yields a two-digit year; the invariant culture keeps the
+            // slashes whatever the server's culture.
+            dateString = dateString + " " + dt.ToString("dd/MM/yy", CultureInfo.InvariantCulture);
 
             return dateString;
         }

@@ -106,7 +106,7 @@ namespace rPlanControl.dal.ManagersDAO
                            orderby d.WorkDay, w.Name, work.Name
                            select new { Day = d.WorkDay.Date, Worker = FullName(w), work.WorkId, Work = work.Name }).ToList();
             var notes = context.Notes.Where(n => n.Date.Value.Date >= first).OrderBy(n => n.NoteId).ToList();
-            return planned.GroupBy(p => p.Day).ToDictionary(day => day.Key.ToString("yyyy-MM-dd"),
+            return planned.GroupBy(p => p.Day).ToDictionary(day => day.Key.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture),
                 day => day.GroupBy(p => p.Worker).ToDictionary(worker => worker.Key,
                     worker => worker.GroupBy(p => p.Work).ToDictionary(work => work.Key,
                         work => notes.Where(n => n.Key == work.First().WorkId && n.Date.Value.Date == day.Key).Select(n => n.Text).ToList())));
@@ -169,7 +169,7 @@ namespace rPlanControl.dal.ManagersDAO
         private static Dictionary<int, ReportWorkerModel> ByOwner(List<OwnerDay> days)
         {
             return days.GroupBy(d => d.Id).ToDictionary(g => g.Key,
-                g => new ReportWorkerModel { Name = g.First().Name, Days = g.Select(d => d.Day.ToString("yyyy-MM-dd")).Distinct().ToList() });
+                g => new ReportWorkerModel { Name = g.First().Name, Days = g.Select(d => d.Day.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)).Distinct().ToList() });
         }
 
         private static DateTime Day(string date)
