@@ -153,8 +153,8 @@ namespace rPlanControl.bll
                 {
                     foreach (var holiday in calendarHolidayDAO.GetCalenderHolidays(cal.CalendarId))
                     {
-                        (holiday as CalendarHoliday).Calendar = cal; ;
-                        holidayList.Add(holiday as CalendarHoliday);
+                        holiday.Calendar = cal;
+                        holidayList.Add(holiday);
                     }
                 }
 
@@ -181,8 +181,8 @@ namespace rPlanControl.bll
                 {
                     foreach (var holiday in calendarHolidayDAO.GetCalenderHolidays(startDate, endDate, cal.CalendarId))
                     {
-                        (holiday as CalendarHoliday).Calendar = cal;
-                        holidayList.Add(holiday as CalendarHoliday);
+                        holiday.Calendar = cal;
+                        holidayList.Add(holiday);
                     }
                 }
 
