@@ -27,8 +27,7 @@ namespace rPlanControl.bll
         {
             try
             {
-                var calendarList = calendarDAO.GetAll();
-                return calendarList;
+                return calendarDAO.GetAll();
             }
             catch (Exception ex)
             {
@@ -41,8 +40,7 @@ namespace rPlanControl.bll
         {
             try
             {
-                var calendarList = calendarHolidayDAO.GetAll();
-                return calendarList;
+                return calendarHolidayDAO.GetAll();
             }
             catch (Exception ex)
             {
@@ -59,8 +57,7 @@ namespace rPlanControl.bll
         {
             try
             {
-                var calendarList = calendarDAO.GetCalenderWithParent(id);
-                return calendarList;
+                return calendarDAO.GetCalenderWithParent(id);
             }
             catch (Exception ex)
             {
@@ -73,8 +70,7 @@ namespace rPlanControl.bll
         {
             try
             {
-                var holidays = calendarHolidayDAO.GetCalenderHolidays(id);
-                return holidays;
+                return calendarHolidayDAO.GetCalenderHolidays(id);
             }
             catch (Exception ex)
             {
@@ -86,8 +82,7 @@ namespace rPlanControl.bll
             try
             {
 
-                var holidays = calendarHolidayDAO.GetCalenderHolidays(startDate, endDate, id);
-                return holidays;
+                return calendarHolidayDAO.GetCalenderHolidays(startDate, endDate, id);
             }
             catch (Exception ex)
             {
@@ -201,8 +196,7 @@ namespace rPlanControl.bll
         {
             try
             {
-                var calendar = calendarDAO.GetCalendar(id);
-                return calendar;
+                return calendarDAO.GetCalendar(id);
             }
             catch (Exception ex)
             {
@@ -214,8 +208,7 @@ namespace rPlanControl.bll
         {
             try
             {
-                var holiday = calendarHolidayDAO.GetHoliday(id);
-                return holiday;
+                return calendarHolidayDAO.GetHoliday(id);
             }
             catch (Exception ex)
             {
@@ -246,14 +239,12 @@ namespace rPlanControl.bll
 
         public int EditCalendar(dal.Entities.Calendar Calendar)
         {
-            int response = calendarDAO.editCalender(Calendar);
-            return response;
+            return calendarDAO.editCalender(Calendar);
         }
 
         public int DeleteCalendar(dal.Entities.Calendar Calendar)
         {
-            int response = calendarDAO.deleteCalender(Calendar);
-            return response;
+            return calendarDAO.deleteCalender(Calendar);
         }
         /// <summary>
         /// Acts as a toggle: if the calendar already has a holiday on that date it is deleted,
@@ -276,19 +267,16 @@ namespace rPlanControl.bll
 
         public int EditHoliday(CalendarHoliday Holiday)
         {
-            int response = calendarHolidayDAO.editHoliday(Holiday);
-            return response;
+            return calendarHolidayDAO.editHoliday(Holiday);
         }
 
         public int DeleteHoliday(CalendarHoliday Holiday)
         {
-            int response = calendarHolidayDAO.deleteHoliday(Holiday);
-            return response;
+            return calendarHolidayDAO.deleteHoliday(Holiday);
         }
         public int DeleteAllHolidayByCalendar(int calendarId)
         {
-            int response = calendarHolidayDAO.deleteAllHolidaysByCalendar(calendarId);
-            return response;
+            return calendarHolidayDAO.deleteAllHolidaysByCalendar(calendarId);
         }
     }
 

@@ -20,8 +20,7 @@ namespace rPlanControl.bll
         public List<Category> GetAll() {
             try
             {
-                var categorylist = categoryDAO.GetAll();
-                return categorylist;
+                return categoryDAO.GetAll();
             }
             catch (Exception ex)
             {

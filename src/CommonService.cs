@@ -23,8 +23,7 @@ namespace rPlanControl.bll
         {
             try
             {
-                var emails = _commonDAO.GetAllEmails();
-                return emails;
+                return _commonDAO.GetAllEmails();
             }
             catch (Exception ex)
             {

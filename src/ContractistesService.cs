@@ -25,8 +25,7 @@ namespace rPlanControl.bll
         public List<SubContractor> GetAll() {
             try
             {
-                List<SubContractor> contractorList = contractistesDAO.GetAll();
-                return contractorList;
+                return contractistesDAO.GetAll();
             }
             catch (Exception ex)
             {
@@ -42,8 +41,7 @@ namespace rPlanControl.bll
         {
             try
             {
-                var contractorList = contractistesDAO.GetById(id);
-                return contractorList;
+                return contractistesDAO.GetById(id);
             }
             catch (Exception ex)
             {

@@ -175,8 +175,7 @@ namespace rPlanControl.bll
 
         public List<Worker> GetWorkersBySubContractorId(int Id)
         {
-            var workerlist = documentDAO.GetWorkersBySubContractorId(Id);
-            return workerlist;
+            return documentDAO.GetWorkersBySubContractorId(Id);
         }
 
         public bool SaveDocumentMaintanaceConfig(DocumentType dt)
@@ -253,14 +252,12 @@ namespace rPlanControl.bll
 
         public List<WorkerDocument> GetExpirationDocumentListbyWorker(int workId, int workerId)
         {
-            var workerlist = documentDAO.GetExpirationDocumentListbyWorker(workId, workerId);
-            return workerlist;
+            return documentDAO.GetExpirationDocumentListbyWorker(workId, workerId);
         }
 
         public List<SubContractorDocument> GetExpirationDocumentListbyContractor(int workId, int contractorId)
         {
-            var workerlist = documentDAO.GetExpirationDocumentListbyContractor(workId, contractorId);
-            return workerlist;
+            return documentDAO.GetExpirationDocumentListbyContractor(workId, contractorId);
         }
 
         public SubContractor GetSubContractorbyId(int id)
