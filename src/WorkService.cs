@@ -1,6 +1,7 @@
 using Microsoft.Extensions.Configuration;
 using rPlanControl.dal.Entities;
 using rPlanControl.dal.ManagersDAO;
+using rPlanControl.dal.enums;
 
 namespace rPlanControl.bll
 {
@@ -468,9 +469,9 @@ namespace rPlanControl.bll
         }
 
         /// <summary>
-        /// status defaults to 0 when the caller gives none.
+        /// status defaults to Pending when the caller gives none.
         /// </summary>
-        public bool WorkToStatus(int workid, int status = 0)
+        public bool WorkToStatus(int workid, int status = (int)WorkStatus.Pending)
         {
             try
             {
