@@ -197,17 +197,17 @@ namespace rPlanControl.dal.ManagersDAO
         }
 
         /// <summary>
-        /// The works with a day planned in the week of d on which contractor a, when above 0, is
-        /// planned that week.
+        /// The works with a day planned in the week of d on which contractor contractorId, when
+        /// above 0, is planned that week.
         /// </summary>
-        public List<Work> GetAllWeekPlans(DateTime d, int a)
+        public List<Work> GetAllWeekPlans(DateTime d, int contractorId)
         {
             using var context = new rPlanControlContext(_configuration);
             var monday = d.Date.AddDays(-(((int)d.DayOfWeek + 6) % 7));
             var nextMonday = monday.AddDays(7);
             return context.Works
                 .Where(w => context.DayPlans.Any(p => p.WorkId == w.WorkId && p.PlanDate >= monday && p.PlanDate < nextMonday))
-                .Where(w => a <= 0 || context.DayWorkContractors.Any(c => c.WorkId == w.WorkId && c.SubContractorId == a && c.WorkDay >= monday && c.WorkDay < nextMonday))
+                .Where(w => contractorId <= 0 || context.DayWorkContractors.Any(c => c.WorkId == w.WorkId && c.SubContractorId == contractorId && c.WorkDay >= monday && c.WorkDay < nextMonday))
                 .OrderBy(w => w.Name).ToList();
         }
 

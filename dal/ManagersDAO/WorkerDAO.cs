@@ -126,20 +126,20 @@ namespace rPlanControl.dal.ManagersDAO
                 : links.ExecuteUpdate(s => s.SetProperty(ww => ww.TerminateDate, DateTime.Today));
         }
 
-        public List<WorkWorker> GetWorkersBySubContractorAndWorkId(int c, int w, bool notRemovedOnly)
+        public List<WorkWorker> GetWorkersBySubContractorAndWorkId(int subContractorId, int workId, bool notRemovedOnly)
         {
             using var context = new rPlanControlContext(_configuration);
-            return context.WorkWorkers.Where(ww => ww.SubContractorId == c && ww.WorkId == w && (!notRemovedOnly || !ww.IsRemoved)).ToList();
+            return context.WorkWorkers.Where(ww => ww.SubContractorId == subContractorId && ww.WorkId == workId && (!notRemovedOnly || !ww.IsRemoved)).ToList();
         }
 
         /// <summary>
         /// The contractor's workers that are not on that work.
         /// </summary>
-        public List<Worker> GetFreeWorkersBySubContractorAndWorkId(int c, int w)
+        public List<Worker> GetFreeWorkersBySubContractorAndWorkId(int subContractorId, int workId)
         {
             using var context = new rPlanControlContext(_configuration);
             return context.Workers
-                .Where(x => x.SubContractorId == c && !x.IsDeleted && !context.WorkWorkers.Any(ww => ww.WorkerId == x.WorkerId && ww.WorkId == w && !ww.IsRemoved))
+                .Where(x => x.SubContractorId == subContractorId && !x.IsDeleted && !context.WorkWorkers.Any(ww => ww.WorkerId == x.WorkerId && ww.WorkId == workId && !ww.IsRemoved))
                 .OrderBy(x => x.Name).ToList();
         }
 
@@ -212,11 +212,11 @@ namespace rPlanControl.dal.ManagersDAO
         /// <summary>
         /// The contractor's workers joined to the work and neither terminated nor removed.
         /// </summary>
-        public List<WorkWorker> GetWorkersBySubContractorAndWorkIdForPlan(int c, int w)
+        public List<WorkWorker> GetWorkersBySubContractorAndWorkIdForPlan(int subContractorId, int workId)
         {
             using var context = new rPlanControlContext(_configuration);
             return context.WorkWorkers
-                .Where(ww => ww.SubContractorId == c && ww.WorkId == w && ww.JoinDate != null && ww.TerminateDate == null && !ww.IsRemoved)
+                .Where(ww => ww.SubContractorId == subContractorId && ww.WorkId == workId && ww.JoinDate != null && ww.TerminateDate == null && !ww.IsRemoved)
                 .ToList();
         }
 
