@@ -44,7 +44,7 @@ namespace rPlanControl.tests
         }
 
         /// <summary>
-        /// Stores rows that no service of the job under test writes.
+        /// Stores rows that the services under test do not write.
         /// </summary>
         protected void Add(params object[] entities)
         {
